@@ -1,0 +1,239 @@
+using System;
+using Android.App;
+using Android.Content;
+using Android.Content.PM;
+using Android.OS;
+using GTA.Core.Service.Client;
+using GTA.Postpaid.Service.Client;
+using GTA.Postpaid.Service.Contract;
+using JActivity = Android.App.Activity;
+using JWidget = Android.Widget;
+
+
+namespace GTA.Postpaid.Mobile.Droid
+{
+    [Activity(Label = "Bill & Pay", ConfigurationChanges = ConfigChanges.Orientation | ConfigChanges.KeyboardHidden)]
+    public class BillPayViewActivity : JActivity
+    {
+        JWidget.TextView textViewAmountBillPay;
+        JWidget.TextView textViewDateBillPay;
+        JWidget.TextView textViewMinAmtDueBillPay;
+        JWidget.TextView textViewCurrentBalanceBillPay;
+        JWidget.TextView textViewDueDateBillPay;
+        JWidget.Switch switchPaperlessBills;
+
+        JWidget.TextView textViewTransactions;
+        JWidget.TextView textViewMakePaymentBillPay;
+        JWidget.TextView textViewSetupAutopayBillPay;
+        JWidget.TextView textViewSetupCreditCardsBillPay;
+
+        JWidget.LinearLayout linearLayout1;
+
+        ProgressDialog progress;
+
+        int UserID;
+        bool isChecked;
+        bool shouldRevertSwicth;
+
+        Intent BillPayIntent;
+
+        protected override void OnCreate(Bundle bundle)
+        {
+            progress = ProgressDialog.Show(this, "", "Loading Bill & Pay View...");
+
+            base.OnCreate(bundle);
+
+            SetContentView(Resource.Layout.activity_bill_pay_view);
+            UserID = Intent.Extras.GetInt("UserID");
+
+            textViewAmountBillPay = FindViewById<JWidget.TextView>(Resource.Id.textViewAmountBillPay);
+            textViewDateBillPay = FindViewById<JWidget.TextView>(Resource.Id.textViewDateBillPay);
+            textViewMinAmtDueBillPay = FindViewById<JWidget.TextView>(Resource.Id.textViewMinAmtDueBillPay);
+            textViewCurrentBalanceBillPay = FindViewById<JWidget.TextView>(Resource.Id.textViewCurrentBalanceBillPay);
+            textViewDueDateBillPay = FindViewById<JWidget.TextView>(Resource.Id.textViewDueDateBillPay);
+            switchPaperlessBills = FindViewById<JWidget.Switch>(Resource.Id.switchPaperlessBills);
+
+            textViewTransactions = FindViewById<JWidget.TextView>(Resource.Id.textViewTransactions);
+            textViewMakePaymentBillPay = FindViewById<JWidget.TextView>(Resource.Id.textViewMakePaymentBillPay);
+            textViewSetupAutopayBillPay = FindViewById<JWidget.TextView>(Resource.Id.textViewSetupAutopayBillPay);
+            textViewSetupCreditCardsBillPay = FindViewById<JWidget.TextView>(Resource.Id.textViewSetupCreditCardsBillPay);
+
+            linearLayout1 = FindViewById<JWidget.LinearLayout>(Resource.Id.fragment_autopayLinearLayout);
+
+            UpdateAccountControls();
+
+            linearLayout1.Visibility = Android.Views.ViewStates.Visible;
+
+            textViewTransactions.Tag = 1;
+            textViewMakePaymentBillPay.Tag = 2;
+            textViewSetupAutopayBillPay.Tag = 3;
+            textViewSetupCreditCardsBillPay.Tag = 4;
+
+            switchPaperlessBills.CheckedChange += switchPaperlessBills_CheckedChange;
+
+            textViewTransactions.Click += action_Click;
+            textViewMakePaymentBillPay.Click += action_Click;
+            textViewSetupAutopayBillPay.Click += action_Click;
+            textViewSetupCreditCardsBillPay.Click += action_Click;
+
+            PostpaidApp.AccountChanged += AccountChanged;
+            progress.Cancel();
+        }
+
+        protected override void OnDestroy()
+        {
+            PostpaidApp.AccountChanged -= AccountChanged;
+
+            base.OnDestroy();
+        }
+
+        protected void action_Click(object sender, EventArgs args)
+        {
+            int buttonTag = (int)(((JWidget.TextView)sender).Tag);
+
+            switch (buttonTag)
+            {
+                case 1:
+                    BillPayIntent = new Intent(this, typeof(TransactionViewActivity));
+                    BillPayIntent.PutExtra("UserID", UserID);
+                    StartActivity(BillPayIntent);
+                    break;
+                case 2:
+                    BillPayIntent = new Intent(this, typeof(PayOptionsViewActivity));
+                    PostpaidApp.LoadCreditCardsCompleted += GetCreditCardsCompleted;
+                    PostpaidApp.LoadCreditCards();
+                    break;
+                case 3:
+                    BillPayIntent = new Intent(this, typeof(AutopayViewActivity));
+                    PostpaidApp.LoadCreditCardsCompleted += GetCreditCardsCompleted;
+                    PostpaidApp.LoadCreditCards();
+                    break;
+                case 4:
+                    BillPayIntent = new Intent(this, typeof(CreditCardsViewActivity));
+                    PostpaidApp.LoadCreditCardsCompleted += GetCreditCardsCompleted;
+                    PostpaidApp.LoadCreditCards();
+                    break;
+            }
+        }
+
+        protected void GetCreditCardsCompleted(object sender, RESTAsyncCallbackArgs<GetCreditCardsResponse> args)
+        {
+            RunOnUiThread(() =>
+            {
+                PostpaidApp.LoadCreditCardsCompleted -= GetCreditCardsCompleted;
+
+                if (args.Exception != null)
+                {
+                    GlobalMethods.GlobalExceptionHandler<GetCreditCardsResponse>(this, progress, args);
+                    return;
+                }
+
+                StartActivity(BillPayIntent);
+            });
+        }
+
+        protected void UpdateAccountControls()
+        {
+            textViewAmountBillPay.Text = string.Format("{0:C}", PostpaidApp.Account.LastPaymentAmount == null ? 0.00 : PostpaidApp.Account.LastPaymentAmount);
+            textViewDateBillPay.Text = PostpaidApp.Account.LastPaymentDate == null ? "N/A" : PostpaidApp.Account.LastPaymentDate.Value.ToString("MM/dd/yyyy");
+            textViewMinAmtDueBillPay.Text = string.Format("{0:C}", PostpaidApp.Account.MinAmountDue == null ? 0.00 : PostpaidApp.Account.MinAmountDue);
+            textViewCurrentBalanceBillPay.Text = string.Format("{0:C}", PostpaidApp.Account.Balance == null ? 0.00 : PostpaidApp.Account.Balance);
+            textViewDueDateBillPay.Text = PostpaidApp.Account.DueDate == null ? "" : PostpaidApp.Account.DueDate.Value.ToString("MM/dd/yyyy");
+            switchPaperlessBills.Checked = PostpaidApp.Account.PaperlessBillEnabled.Value;
+        }
+
+        protected void AccountChanged(object sender, EventArgs e)
+        {
+            RunOnUiThread(() =>
+            {
+                UpdateAccountControls();
+            });
+        }
+
+        protected void switchPaperlessBills_CheckedChange(object sender, EventArgs args)
+        {
+            progress = ProgressDialog.Show(this, "", "Updating Paperless Bill settings...");
+
+            var turnOnDate = PostpaidApp.Account.PaperlessBillEnabledOn.Value;
+            var turnOffDate = turnOnDate.AddMonths(1);
+
+            isChecked = switchPaperlessBills.Checked;
+            switchPaperlessBills.Clickable = false;
+
+            if (isChecked)
+            {
+                var client = new AccountClient();
+
+                client.Mode = ServiceMode.Async;
+                client.UpdatePaperlessBillSettingsCompleted += UpdatePaperlessBillSettingsResponseCompleted;
+                client.UpdatePaperlessBillSettings((UserID), true);
+                return;
+            }
+
+            if (DateTime.Now.Date >= turnOffDate)
+            {
+                var client = new AccountClient();
+
+                client.Mode = ServiceMode.Async;
+                client.UpdatePaperlessBillSettingsCompleted += UpdatePaperlessBillSettingsResponseCompleted;
+                client.UpdatePaperlessBillSettings((UserID), false);
+                return;
+            }
+
+            ShowAlert("You cannot disable Paperless Bill until " + turnOffDate.ToString("MM/dd/yyyy"));
+            shouldRevertSwicth = true;
+            progress.Cancel();
+        }
+
+        protected void ShowAlert(string message)
+        {
+            var alert = new AlertDialog.Builder(this);
+            alert.SetMessage(message);
+            alert.SetPositiveButton("OK", AlertOK);
+            alert.SetCancelable(false);
+            alert.Show();
+        }
+
+        protected void AlertOK(object sender, EventArgs e)
+        {
+            if (shouldRevertSwicth)
+            {
+                RevertSwitch();
+            }
+        }
+
+        protected void RevertSwitch()
+        {
+            switchPaperlessBills.CheckedChange -= switchPaperlessBills_CheckedChange;
+            switchPaperlessBills.Checked = !switchPaperlessBills.Checked;
+            switchPaperlessBills.CheckedChange += switchPaperlessBills_CheckedChange;
+
+            shouldRevertSwicth = false;
+            switchPaperlessBills.Clickable = true;
+        }
+
+        /// <summary>
+        /// Paperless Bill hanged response complete method.
+        /// </summary>
+        /// <param name="sender">Sender. </param>
+        /// <param name="args">Args.</param>
+        protected void UpdatePaperlessBillSettingsResponseCompleted(object sender, RESTAsyncCallbackArgs<UpdatePaperlessBillSettingsResponse> args)
+        {
+            RunOnUiThread(() =>
+            {
+                if (args.Exception != null)
+                {
+                    GlobalMethods.GlobalExceptionHandler<UpdatePaperlessBillSettingsResponse>(this, progress, args);
+                }
+                else
+                {
+                    JWidget.Toast.MakeText(this, "Paperless Bill has been turned " + (isChecked ? "On" : "Off"), JWidget.ToastLength.Long).Show();
+                    PostpaidApp.Account.PaperlessBillEnabledOn = DateTime.Now.Date;
+                    progress.Cancel();
+                }
+
+                switchPaperlessBills.Clickable = true;
+            });
+        }
+    }
+}
