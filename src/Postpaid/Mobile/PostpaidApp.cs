@@ -6,7 +6,6 @@ using System.IO.IsolatedStorage;
 using System.Security;
 using Newtonsoft.Json;
 
-using GTA.Core.Utils;
 using GTA.Core;
 using GTA.Core.Service.Client;
 

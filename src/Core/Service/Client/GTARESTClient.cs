@@ -4,9 +4,6 @@ using GTA.Core.Service.Contract;
 
 namespace GTA.Core.Service.Client
 {
-    // Delegate for the callback events
-    public delegate void RESTAsyncCallbackEventHandler<T> (object sender, RESTAsyncCallbackArgs<T> e) where T: GTAServiceResponse;
-
     /// <summary>
     /// Carries either an exception or a response to the completion handler; handlers check
     /// Exception first before reading Response.

@@ -228,6 +228,7 @@ namespace GTA.Postpaid.Mobile.Droid
                 else
                 {
                     JWidget.Toast.MakeText(this, "Paperless Bill has been turned " + (isChecked ? "On" : "Off"), JWidget.ToastLength.Long).Show();
+                    PostpaidApp.Account.PaperlessBillEnabled = isChecked;
                     PostpaidApp.Account.PaperlessBillEnabledOn = DateTime.Now.Date;
                     progress.Cancel();
                 }

@@ -60,7 +60,7 @@ namespace GTA.Postpaid.Mobile.Droid
         public override bool OnCreateOptionsMenu(IMenu menu)
         {
             MenuInflater inflater = MenuInflater;
-            inflater.Inflate(Resource.Menu.Menu, menu);
+            inflater.Inflate(Resource.Menu.optionsmenu, menu);
 
             return true;
         }

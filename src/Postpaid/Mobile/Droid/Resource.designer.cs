@@ -531,6 +531,27 @@ namespace GTA.Postpaid.Mobile.Droid {
 			// aapt resource value: 0x7f020013
 			public const int web = 2130837523;
 			
+			// aapt resource value: 0x7f020014
+			public const int icon_internet_selector = 2130837524;
+			
+			// aapt resource value: 0x7f020015
+			public const int icon_landline_phone_selector = 2130837525;
+			
+			// aapt resource value: 0x7f020016
+			public const int icon_video_selector = 2130837526;
+			
+			// aapt resource value: 0x7f020017
+			public const int icon_wireless_selector = 2130837527;
+			
+			// aapt resource value: 0x7f020018
+			public const int internet = 2130837528;
+			
+			// aapt resource value: 0x7f020019
+			public const int landline = 2130837529;
+			
+			// aapt resource value: 0x7f02001a
+			public const int wireless = 2130837530;
+			
 			static Drawable() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}
@@ -1099,6 +1120,180 @@ namespace GTA.Postpaid.Mobile.Droid {
 			// aapt resource value: 0x7f0a0010
 			public const int webView1 = 2131361808;
 			
+			// aapt resource value: 0x7f0a00ba
+			public const int BillPayViewRowImageViewBillPayIcon = 2131361978;
+			
+			// aapt resource value: 0x7f0a00bb
+			public const int BillPayViewRowMainListView = 2131361979;
+			
+			// aapt resource value: 0x7f0a00bc
+			public const int BillPayViewRowTextViewAmountBalance = 2131361980;
+			
+			// aapt resource value: 0x7f0a00bd
+			public const int BillPayViewRowTextViewBillDate = 2131361981;
+			
+			// aapt resource value: 0x7f0a00be
+			public const int BillPayViewRowTextViewTransactionDescription = 2131361982;
+			
+			// aapt resource value: 0x7f0a00bf
+			public const int creditCardDescription = 2131361983;
+			
+			// aapt resource value: 0x7f0a00c0
+			public const int CreditCardsListViewMainListView = 2131361984;
+			
+			// aapt resource value: 0x7f0a00c1
+			public const int fragment_autopayLinearLayout = 2131361985;
+			
+			// aapt resource value: 0x7f0a00c2
+			public const int HomeImageViewBillPay = 2131361986;
+			
+			// aapt resource value: 0x7f0a00c3
+			public const int HomeImageViewContactGTA = 2131361987;
+			
+			// aapt resource value: 0x7f0a00c4
+			public const int HomeImageViewFAQ = 2131361988;
+			
+			// aapt resource value: 0x7f0a00c5
+			public const int HomeImageViewFindStore = 2131361989;
+			
+			// aapt resource value: 0x7f0a00c6
+			public const int HomeImageViewServices = 2131361990;
+			
+			// aapt resource value: 0x7f0a00c7
+			public const int HomeMainLinearLayout = 2131361991;
+			
+			// aapt resource value: 0x7f0a00c8
+			public const int HomeTextViewServices = 2131361992;
+			
+			// aapt resource value: 0x7f0a00c9
+			public const int HomeViewTextViewBillPay = 2131361993;
+			
+			// aapt resource value: 0x7f0a00ca
+			public const int HomeViewTextViewContactGTA = 2131361994;
+			
+			// aapt resource value: 0x7f0a00cb
+			public const int HomeViewTextViewFAQ = 2131361995;
+			
+			// aapt resource value: 0x7f0a00cc
+			public const int HomeViewTextViewFindStore = 2131361996;
+			
+			// aapt resource value: 0x7f0a00cd
+			public const int imageProductType = 2131361997;
+			
+			// aapt resource value: 0x7f0a00ce
+			public const int ImageView_ListItemImage = 2131361998;
+			
+			// aapt resource value: 0x7f0a00cf
+			public const int LinearLayout_IdFAQAnswerPanel = 2131361999;
+			
+			// aapt resource value: 0x7f0a00d0
+			public const int listFAQsActivity = 2131362000;
+			
+			// aapt resource value: 0x7f0a00d1
+			public const int ListView_IdFAQquestion = 2131362001;
+			
+			// aapt resource value: 0x7f0a00d2
+			public const int ListView_IdFAQSubProduct = 2131362002;
+			
+			// aapt resource value: 0x7f0a00d3
+			public const int menu_settings = 2131362003;
+			
+			// aapt resource value: 0x7f0a00d4
+			public const int ProductOfferingListViewMainListView = 2131362004;
+			
+			// aapt resource value: 0x7f0a00d5
+			public const int ServiceDetailComponentTextViewComponentCharge = 2131362005;
+			
+			// aapt resource value: 0x7f0a00d6
+			public const int ServiceDetailComponentTextViewComponentName = 2131362006;
+			
+			// aapt resource value: 0x7f0a00d7
+			public const int ServiceDetailLinearLayoutChildServices = 2131362007;
+			
+			// aapt resource value: 0x7f0a00d8
+			public const int ServiceDetailLinearLayoutChildServicesList = 2131362008;
+			
+			// aapt resource value: 0x7f0a00d9
+			public const int ServiceDetailLinearLayoutComponentList = 2131362009;
+			
+			// aapt resource value: 0x7f0a00da
+			public const int ServiceDetailLinearLayoutComponents = 2131362010;
+			
+			// aapt resource value: 0x7f0a00db
+			public const int ServiceDetailLinearLayoutSurchargeList = 2131362011;
+			
+			// aapt resource value: 0x7f0a00dc
+			public const int ServiceDetailLinearLayoutSurcharges = 2131362012;
+			
+			// aapt resource value: 0x7f0a00dd
+			public const int ServiceDetailLinearLayoutUsage = 2131362013;
+			
+			// aapt resource value: 0x7f0a00de
+			public const int ServiceDetailLinearLayoutUsageList = 2131362014;
+			
+			// aapt resource value: 0x7f0a00df
+			public const int ServiceDetailTextViewServiceReference = 2131362015;
+			
+			// aapt resource value: 0x7f0a00e0
+			public const int ServiceDetailUsageTextViewTitle = 2131362016;
+			
+			// aapt resource value: 0x7f0a00e1
+			public const int ServiceDetailUsageTextViewUsageName = 2131362017;
+			
+			// aapt resource value: 0x7f0a00e2
+			public const int ServiceDetailUsageTextViewUsageValue = 2131362018;
+			
+			// aapt resource value: 0x7f0a00e3
+			public const int ServiceDetailUsageTextViewValue = 2131362019;
+			
+			// aapt resource value: 0x7f0a00e4
+			public const int ServiceServiceReference = 2131362020;
+			
+			// aapt resource value: 0x7f0a00e5
+			public const int storeHour = 2131362021;
+			
+			// aapt resource value: 0x7f0a00e6
+			public const int StoreListLayoutMainListView = 2131362022;
+			
+			// aapt resource value: 0x7f0a00e7
+			public const int storeLocation = 2131362023;
+			
+			// aapt resource value: 0x7f0a00e8
+			public const int storeName = 2131362024;
+			
+			// aapt resource value: 0x7f0a00e9
+			public const int textItem = 2131362025;
+			
+			// aapt resource value: 0x7f0a00ea
+			public const int textProductDescription = 2131362026;
+			
+			// aapt resource value: 0x7f0a00eb
+			public const int TextView_ListItemTitle = 2131362027;
+			
+			// aapt resource value: 0x7f0a00ec
+			public const int TextView_ListItemTitle_Answer = 2131362028;
+			
+			// aapt resource value: 0x7f0a00ed
+			public const int TextView_ListItemTitle_Category = 2131362029;
+			
+			// aapt resource value: 0x7f0a00ee
+			public const int TextView_ListItemTitle_Question = 2131362030;
+			
+			// aapt resource value: 0x7f0a00ef
+			public const int TransactionViewRowTextViewBottomRight = 2131362031;
+			
+			// aapt resource value: 0x7f0a00f0
+			public const int TransactionViewRowTextViewTopLeft = 2131362032;
+			
+			// aapt resource value: 0x7f0a00f1
+			public const int usageDescription = 2131362033;
+			
+			// aapt resource value: 0x7f0a00f2
+			public const int usageItem = 2131362034;
+			
+			// aapt resource value: 0x7f0a00f3
+			public const int webView = 2131362035;
+			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}
@@ -1240,6 +1435,81 @@ namespace GTA.Postpaid.Mobile.Droid {
 			
 			// aapt resource value: 0x7f03002b
 			public const int TransactionView = 2130903083;
+			
+			// aapt resource value: 0x7f03002c
+			public const int AccountPayScreenListRow = 2130903084;
+			
+			// aapt resource value: 0x7f03002d
+			public const int AccountUsageScreenListRow = 2130903085;
+			
+			// aapt resource value: 0x7f03002e
+			public const int activity_bill_pay_view = 2130903086;
+			
+			// aapt resource value: 0x7f03002f
+			public const int activity_billed_invoice_view = 2130903087;
+			
+			// aapt resource value: 0x7f030030
+			public const int BillPayViewRow = 2130903088;
+			
+			// aapt resource value: 0x7f030031
+			public const int faqanswerview = 2130903089;
+			
+			// aapt resource value: 0x7f030032
+			public const int FAQList = 2130903090;
+			
+			// aapt resource value: 0x7f030033
+			public const int faqquestionview = 2130903091;
+			
+			// aapt resource value: 0x7f030034
+			public const int faqsubproductview = 2130903092;
+			
+			// aapt resource value: 0x7f030035
+			public const int fragment_autopay = 2130903093;
+			
+			// aapt resource value: 0x7f030036
+			public const int layout_listitem_category = 2130903094;
+			
+			// aapt resource value: 0x7f030037
+			public const int layout_listitem_faqproduct = 2130903095;
+			
+			// aapt resource value: 0x7f030038
+			public const int layout_listitem_faqsubproduct = 2130903096;
+			
+			// aapt resource value: 0x7f030039
+			public const int layout_listitem_question = 2130903097;
+			
+			// aapt resource value: 0x7f03003a
+			public const int ProductOfferingListView = 2130903098;
+			
+			// aapt resource value: 0x7f03003b
+			public const int ServiceDetail = 2130903099;
+			
+			// aapt resource value: 0x7f03003c
+			public const int ServiceDetailComponentRow = 2130903100;
+			
+			// aapt resource value: 0x7f03003d
+			public const int ServiceDetailUsageRow = 2130903101;
+			
+			// aapt resource value: 0x7f03003e
+			public const int ServiceList = 2130903102;
+			
+			// aapt resource value: 0x7f03003f
+			public const int ServiceListRowLayout = 2130903103;
+			
+			// aapt resource value: 0x7f030040
+			public const int SingleListItem = 2130903104;
+			
+			// aapt resource value: 0x7f030041
+			public const int StoreListItem = 2130903105;
+			
+			// aapt resource value: 0x7f030042
+			public const int StoreView = 2130903106;
+			
+			// aapt resource value: 0x7f030043
+			public const int TransactionViewRow = 2130903107;
+			
+			// aapt resource value: 0x7f030044
+			public const int UsageDetail = 2130903108;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -58,7 +58,7 @@ namespace GTA.Postpaid.Mobile.Droid
 
             view.FindViewById<TextView>(Resource.Id.BillPayViewRowTextViewTransactionDescription).Text = t.TransactionType.ToString() + " " + t.TransactionID.ToString();
 
-            view.FindViewById<TextView>(Resource.Id.BillPayViewRowTextViewAmountBalance).Text = t.Amount.ToString("C") + "\n" + t.Balance.ToString("C");
+            view.FindViewById<TextView>(Resource.Id.BillPayViewRowTextViewAmountBalance).Text = t.Amount?.ToString("C") + "\n" + t.Balance?.ToString("C");
 
             if (t.TransactionType == TransactionType.Bill)
             {

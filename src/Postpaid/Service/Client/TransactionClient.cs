@@ -1,6 +1,5 @@
 using GTA.Postpaid.Service.Contract;
 using GTA.Core.Service.Client;
-using GTA.Core.Exceptions;
 
 namespace GTA.Postpaid.Service.Client
 {
