@@ -46,6 +46,14 @@ namespace Android.Views
 
         protected virtual void OnTap() { }
 
+        // A tap on a view that takes none goes to the nearest parent that takes it.
+        public View TapTarget()
+        {
+            for (var v = this; v != null; v = v.Parent)
+                if (v.Click != null || v is Android.Widget.CompoundButton) return v;
+            return this;
+        }
+
         public virtual IEnumerable<View> Descendants() { yield return this; }
 
         public T FindViewById<T>(int id) where T : View

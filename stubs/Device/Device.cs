@@ -49,9 +49,10 @@ namespace Device
 
         public bool WaitIdle(double seconds = 10) { return AndroidHost.WaitIdle(TimeSpan.FromSeconds(seconds)); }
 
-        public void Tap(string idOrText) { AndroidHost.Run(() => { if (!Find<View>(idOrText).PerformClick()) throw new InvalidOperationException(idOrText + " does not take a tap"); }); }
+        public void Tap(string idOrText) { AndroidHost.Run(() => { if (!Find<View>(idOrText).TapTarget().PerformClick()) throw new InvalidOperationException(idOrText + " does not take a tap"); }); }
 
-        public void Type(string id, string text) { AndroidHost.Run(() => Find<TextView>(id).Text = text); }
+        // A user's typing replaces the text and clears the field's error, as on Android.
+        public void Type(string id, string text) { AndroidHost.Run(() => { var field = Find<TextView>(id); field.Text = text; field.Error = null; }); }
 
         // Chooses a ListView's row or a Spinner's item, by its position or by its text.
         public void Choose(string id, string rowOrText)
@@ -76,6 +77,7 @@ namespace Device
         {
             AndroidHost.Run(() =>
             {
+                if (Dialog != null) throw new InvalidOperationException("A dialog is open");
                 var item = Top.OpenOptionsMenu().Items.First(i => i.Title == titleOrId || AndroidHost.ResourceName("Id", i.ItemId) == titleOrId);
                 Top.OnOptionsItemSelected(item);
             });
@@ -100,8 +102,10 @@ namespace Device
             return view == null ? Enumerable.Empty<NumberPicker>() : view.Descendants().OfType<NumberPicker>();
         }
 
+        // A dialog is modal: the screen under it takes no input.
         T Find<T>(string idOrText) where T : View
         {
+            if (Dialog != null) throw new InvalidOperationException("A dialog is open");
             var view = Top.ContentView.Descendants().Where(Shown).OfType<T>()
                 .FirstOrDefault(v => Name(v) == idOrText || (v as TextView)?.Text == idOrText);
             if (view == null) throw new ArgumentException("No " + typeof(T).Name + " " + idOrText + " on the screen");
@@ -159,7 +163,7 @@ namespace Device
             if (text?.Error != null) line.Append(" error: " + text.Error);
             if (v is ImageView && ((ImageView)v).ImageResource != 0) line.Append(" image: " + AndroidHost.ResourceName("Drawable", ((ImageView)v).ImageResource));
             if (v is WebView) line.Append(" url: " + ((WebView)v).Url);
-            if (v is Spinner && ((Spinner)v).Adapter != null) line.Append(" selected: " + Texts(((Spinner)v).Adapter.GetView(((Spinner)v).SelectedItemPosition, null, (Spinner)v)).FirstOrDefault());
+            if (v is Spinner && ((Spinner)v).Adapter != null && ((Spinner)v).SelectedItemPosition >= 0) line.Append(" selected: " + Texts(((Spinner)v).Adapter.GetView(((Spinner)v).SelectedItemPosition, null, (Spinner)v)).FirstOrDefault());
             if (v is ViewGroup && !(v is AdapterView) && Name(v) == null) return;
             sb.AppendLine(line.ToString());
             var list = v as ListView;

@@ -57,6 +57,7 @@ namespace GTA.Postpaid.Mobile {
             RijndaelManaged aesAlg = null;
             try {
                 aesAlg = new RijndaelManaged();
+                aesAlg.BlockSize = IV.Length * 8;
 
                 aesAlg.Key = Key;
                 aesAlg.IV = IV;
@@ -104,6 +105,7 @@ namespace GTA.Postpaid.Mobile {
             string plaintext = null;
             try {
                 aesAlg = new RijndaelManaged();
+                aesAlg.BlockSize = IV.Length * 8;
                 aesAlg.Key = Key;
                 aesAlg.IV = IV;
                 aesAlg.Padding = PaddingMode;
