@@ -37,7 +37,7 @@ namespace Android.Host
         public static void Start(Assembly app)
         {
             ResourceClass = app.GetTypes().First(t => t.Name == "Resource" && t.GetNestedType("Layout") != null);
-            ResourcesFolder = Path.Combine(Path.GetDirectoryName(app.Location), "Resources");
+            ResourcesFolder = Path.Combine(Path.GetDirectoryName(new Uri(app.CodeBase).LocalPath), "Resources");
             CultureInfo.DefaultThreadCurrentCulture = CultureInfo.GetCultureInfo("en-US");
             Stop();
             Activities.Clear(); Dialogs.Clear(); Preferences.Clear(); Crashes.Clear(); LastToast = null;

@@ -17,7 +17,7 @@ namespace Device
         public Device(Assembly app)
         {
             AndroidHost.Start(app);
-            WaitIdle();
+            AndroidHost.Run(() => { });
         }
 
         public Activity Top { get { return AndroidHost.Top; } }
