@@ -81,14 +81,14 @@ namespace Android.Host
             if (error != null) throw new InvalidOperationException(error.Message, error);
         }
 
-        // True when no UI work is pending and no progress dialog shows, for a short quiet time in a row.
+        // True when no UI work is pending and the top screen shows no progress dialog, for a short quiet time in a row.
         public static bool WaitIdle(TimeSpan timeout)
         {
             var end = DateTime.UtcNow + timeout;
             int quiet = 0;
             while (DateTime.UtcNow < end)
             {
-                bool busy = pending > 0 || ShowingDialogs().Any(d => d is ProgressDialog);
+                bool busy = pending > 0 || ShowingDialogs().Any(d => d is ProgressDialog && d.Owner == Top);
                 quiet = busy ? 0 : quiet + 1;
                 if (quiet >= 5) return true;
                 Thread.Sleep(40);

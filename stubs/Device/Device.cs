@@ -54,15 +54,14 @@ namespace Device
         // A user's typing replaces the text and clears the field's error, as on Android.
         public void Type(string id, string text) { AndroidHost.Run(() => { var field = Find<TextView>(id); field.Text = text; field.Error = null; }); }
 
-        // Chooses a ListView's row or a Spinner's item, by its position or by its text.
+        // Chooses a ListView's row or a Spinner's item, by its text or else by its position.
         public void Choose(string id, string rowOrText)
         {
             AndroidHost.Run(() =>
             {
                 var list = Find<AdapterView>(id);
-                int row;
-                if (!int.TryParse(rowOrText, out row))
-                    row = Enumerable.Range(0, list.Adapter.Count).First(i => Texts(list.Adapter.GetView(i, null, list)).Contains(rowOrText));
+                int row = Enumerable.Range(0, list.Adapter.Count).Where(i => Texts(list.Adapter.GetView(i, null, list)).Contains(rowOrText)).DefaultIfEmpty(-1).First();
+                if (row < 0) row = int.Parse(rowOrText);
                 if (list is Spinner) ((Spinner)list).SetSelection(row); else list.PerformItemClick(row);
             });
         }

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Threading;
 using Android.Host;
 using GTA.Postpaid.Mobile.Droid;
@@ -23,8 +24,11 @@ namespace GTA.Tests
             return host;
         }
 
+        // Open screens are closed, so that none stays subscribed to PostpaidApp's events in the next test.
         public virtual void Dispose()
         {
+            AndroidHost.Run(() => AndroidHost.Activities.ToList().ForEach(a => a.Finish()));
+            Phone.WaitIdle(1);
             Service.Stop();
             AndroidHost.Stop();
         }

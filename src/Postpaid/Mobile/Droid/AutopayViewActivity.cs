@@ -133,6 +133,14 @@ namespace GTA.Postpaid.Mobile.Droid
             linearLayout1.Visibility = Android.Views.ViewStates.Visible;
         }
 
+        protected override void OnDestroy()
+        {
+            PostpaidApp.CreditCardChanged -= CreditCardChanged;
+            PostpaidApp.UpdateAutoPaySettingsCompleted -= UpdateAutoPaySettingsCompleted;
+
+            base.OnDestroy();
+        }
+
         protected void switchAutopayInvoices_CheckedChange(object sender, CompoundButton.CheckedChangeEventArgs args)
         {
             var isChecked = switchAutopayInvoices.Checked;
@@ -293,6 +301,8 @@ namespace GTA.Postpaid.Mobile.Droid
         {
             RunOnUiThread(() => 
             {
+                PostpaidApp.LoadAccountCompleted -= GetAccountLoadAccountCompleted;
+
                 if (e.Exception != null)
                 {
                     GlobalMethods.GlobalExceptionHandler<GetAccountResponse>(this, progress, e);

@@ -89,15 +89,13 @@ namespace GTA.Postpaid.Mobile.Droid
         public void Login(string UserID)
         {
             progress = ProgressDialog.Show(this, "", "Logging in...this may take a few seconds...");
+            PostpaidApp.LoginCompleted += GetByUserIdCompleted;
             PostpaidApp.Login(UserID, false);
-            SessionClient c = new SessionClient();
-            c.Mode = ServiceMode.Async;
-            c.GetByUserIdCompleted += GetByUserIdCompleted;
-            c.GetByUserId(UserID);
         }
 
         protected void GetByUserIdCompleted(object sender, RESTAsyncCallbackArgs<GetSessionResponse> args)
         {
+            PostpaidApp.LoginCompleted -= GetByUserIdCompleted;
             RunOnUiThread(() =>
             {
                 progress.Cancel();
