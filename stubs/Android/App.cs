@@ -35,7 +35,6 @@ namespace Android.App
         public LayoutInflater LayoutInflater { get { return new LayoutInflater(this); } }
         public MenuInflater MenuInflater { get { return new MenuInflater(); } }
         public string Label { get { return ((ActivityAttribute)Attribute.GetCustomAttribute(GetType(), typeof(ActivityAttribute)))?.Label; } }
-        public bool IsFinishing { get { return finished; } }
 
         protected virtual void OnCreate(Bundle savedInstanceState) { }
         protected virtual void OnDestroy() { }
@@ -96,7 +95,6 @@ namespace Android.App
         public Activity Owner { get; private set; }
         public Dialog(Context context) { Owner = context as Activity; }
 
-        public bool IsShowing { get { lock (AndroidHost.Dialogs) return AndroidHost.Dialogs.Contains(this); } }
         public bool Cancelable { get; private set; } = true;
         public void SetCancelable(bool flag) { Cancelable = flag; }
 
@@ -155,7 +153,7 @@ namespace Android.App
             var view = GetButton((int)pair.Key);
             if (view != null && !view.Enabled) throw new InvalidOperationException("Button " + text + " is disabled");
             OnPress(pair.Key);
-            pair.Value.Item2?.Invoke(this, new DialogClickEventArgs((int)pair.Key));
+            pair.Value.Item2?.Invoke(this, new DialogClickEventArgs());
             Dismiss();
         }
 
@@ -208,11 +206,7 @@ namespace Android.Content
 
     public enum DialogButtonType { Positive = -1, Negative = -2 }
 
-    public class DialogClickEventArgs : EventArgs
-    {
-        public DialogClickEventArgs(int which) { Which = which; }
-        public int Which { get; private set; }
-    }
+    public class DialogClickEventArgs : EventArgs { }
 
     public class Intent
     {
@@ -263,8 +257,8 @@ namespace Android.Preferences
         {
             public string GetString(string key, string defValue)
             {
-                object v;
-                lock (AndroidHost.Preferences) return AndroidHost.Preferences.TryGetValue(key, out v) && v is string ? (string)v : defValue;
+                string value;
+                lock (AndroidHost.Preferences) return AndroidHost.Preferences.TryGetValue(key, out value) ? value : defValue;
             }
         }
 
@@ -334,7 +328,6 @@ namespace Java.Lang
     {
         public Object(object value) { Value = value; }
         public object Value { get; private set; }
-        public override string ToString() { return Convert.ToString(Value); }
         public static implicit operator Object(int value) { return new Object(value); }
         public static explicit operator int(Object value) { return (int)value.Value; }
     }

@@ -27,7 +27,7 @@ namespace Android.Host
         public static string ResourcesFolder { get; private set; }
         public static List<Activity> Activities { get; } = new List<Activity>();
         public static List<Dialog> Dialogs { get; } = new List<Dialog>();
-        public static Dictionary<string, object> Preferences { get; } = new Dictionary<string, object>();
+        public static Dictionary<string, string> Preferences { get; } = new Dictionary<string, string>();
         public static List<Exception> Crashes { get; } = new List<Exception>();
         public static string LastToast { get; internal set; }
 
@@ -38,7 +38,7 @@ namespace Android.Host
         {
             ResourceClass = app.GetTypes().First(t => t.Name == "Resource" && t.GetNestedType("Layout") != null);
             ResourcesFolder = Path.Combine(Path.GetDirectoryName(new Uri(app.CodeBase).LocalPath), "Resources");
-            CultureInfo.DefaultThreadCurrentCulture = CultureInfo.GetCultureInfo("en-US");
+            CultureInfo.DefaultThreadCurrentCulture = CultureInfo.GetCultureInfo("en-US"); // the phone's locale
             Stop();
             Activities.Clear(); Dialogs.Clear(); Preferences.Clear(); Crashes.Clear(); LastToast = null;
             queue = new BlockingCollection<Action>();

@@ -14,9 +14,8 @@ namespace Android.Views
 
     public class View
     {
-        public View(Context context) { Context = context; }
+        public View(Context context) { }
 
-        public Context Context { get; private set; }
         public ViewGroup Parent { get; internal set; }
         public int Id { get; set; } = -1;
         public Java.Lang.Object Tag { get; set; }
@@ -25,15 +24,13 @@ namespace Android.Views
         public bool Clickable { get; set; } = true;
         public bool Focusable { get; set; }
         public bool Selected { get; set; }
-        public bool HasFocus { get; private set; }
-        public int ScrollY { get; private set; }
 
         public event EventHandler Click;
 
         public float GetX() { return 0; }
         public float GetY() { return Parent == null ? 0 : Parent.Children.IndexOf(this); }
-        public bool RequestFocus() { HasFocus = true; return true; }
-        public void ScrollTo(int x, int y) { ScrollY = y; }
+        public bool RequestFocus() { return true; }
+        public void ScrollTo(int x, int y) { }
 
         // A user's tap: a view that is disabled or not clickable ignores it.
         public bool PerformClick()
@@ -66,9 +63,6 @@ namespace Android.Views
     {
         internal readonly List<View> Children = new List<View>();
         public ViewGroup(Context context) : base(context) { }
-
-        public int ChildCount { get { return Children.Count; } }
-        public View GetChildAt(int index) { return Children[index]; }
 
         public virtual void AddView(View child)
         {
@@ -195,18 +189,14 @@ namespace Android.Widget
             {
                 if (isChecked == value) return;
                 isChecked = value;
-                CheckedChange?.Invoke(this, new CheckedChangeEventArgs(value));
+                CheckedChange?.Invoke(this, new CheckedChangeEventArgs());
                 if (value && this is RadioButton) (Parent as RadioGroup)?.ChildChecked((RadioButton)this);
             }
         }
 
         protected override void OnTap() { Checked = !Checked; }
 
-        public class CheckedChangeEventArgs : EventArgs
-        {
-            public CheckedChangeEventArgs(bool isChecked) { IsChecked = isChecked; }
-            public bool IsChecked { get; private set; }
-        }
+        public class CheckedChangeEventArgs : EventArgs { }
     }
 
     public class Switch : CompoundButton
@@ -225,7 +215,6 @@ namespace Android.Widget
     {
         public RadioGroup(Context context) : base(context) { }
 
-        public int CheckedRadioButtonId { get; private set; } = -1;
         public event EventHandler<CheckedChangeEventArgs> CheckedChange;
 
         public override void AddView(View child)
@@ -235,25 +224,11 @@ namespace Android.Widget
             if (button != null && button.Checked) ChildChecked(button);
         }
 
-        public override void RemoveAllViews()
-        {
-            base.RemoveAllViews();
-            CheckedRadioButtonId = -1;
-        }
-
         public void Check(int id) { Children.OfType<RadioButton>().First(b => b.Id == id).Checked = true; }
-
-        public void ClearCheck()
-        {
-            foreach (var b in Children.OfType<RadioButton>()) b.Checked = false;
-            CheckedRadioButtonId = -1;
-            CheckedChange?.Invoke(this, new CheckedChangeEventArgs(-1));
-        }
 
         internal void ChildChecked(RadioButton button)
         {
             foreach (var other in Children.OfType<RadioButton>().Where(b => b != button)) other.Checked = false;
-            CheckedRadioButtonId = button.Id;
             CheckedChange?.Invoke(this, new CheckedChangeEventArgs(button.Id));
         }
 
@@ -380,17 +355,11 @@ namespace Android.Widget
         // A user's change of the value.
         public void Pick(int newValue)
         {
-            int old = Value;
             Value = newValue;
-            ValueChanged?.Invoke(this, new ValueChangeEventArgs(old, Value));
+            ValueChanged?.Invoke(this, new ValueChangeEventArgs());
         }
 
-        public class ValueChangeEventArgs : EventArgs
-        {
-            public ValueChangeEventArgs(int oldVal, int newVal) { OldVal = oldVal; NewVal = newVal; }
-            public int OldVal { get; private set; }
-            public int NewVal { get; private set; }
-        }
+        public class ValueChangeEventArgs : EventArgs { }
     }
 }
 

@@ -53,8 +53,10 @@ namespace GTA.ServiceStandIn
         {
             listener.Prefixes.Add(prefix);
             listener.Start();
-            new Thread(() => {
-                while (true) {
+            new Thread(() =>
+            {
+                while (true)
+                {
                     HttpListenerContext ctx;
                     try { ctx = listener.GetContext(); } catch { return; }
                     try { Handle(ctx); } catch (Exception e) { Console.Error.WriteLine(e.Message); }
@@ -70,19 +72,25 @@ namespace GTA.ServiceStandIn
         void Handle(HttpListenerContext ctx)
         {
             query = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
-            foreach (var pair in ctx.Request.Url.Query.TrimStart('?').Split(new[] { '&' }, StringSplitOptions.RemoveEmptyEntries)) {
+            foreach (var pair in ctx.Request.Url.Query.TrimStart('?').Split(new[] { '&' }, StringSplitOptions.RemoveEmptyEntries))
+            {
                 int i = (pair + "=").IndexOf('=');
                 query[Uri.UnescapeDataString(pair.Substring(0, i))] = i < pair.Length ? Uri.UnescapeDataString(pair.Substring(i + 1)) : "";
             }
             token = ctx.Request.Headers["SECURITYTOKEN"];
             int status = 200;
             object body;
-            try {
+            try
+            {
                 body = Route(ctx.Request.HttpMethod, ctx.Request.Url.AbsolutePath.Substring(basePath.Length));
-            } catch (Reply r) {
+            }
+            catch (Reply r)
+            {
                 status = r.Status;
                 body = r.Body;
-            } catch (Exception e) {
+            }
+            catch (Exception e)
+            {
                 Console.Error.WriteLine(e);
                 status = 500;
                 body = null;
@@ -97,7 +105,8 @@ namespace GTA.ServiceStandIn
 
         object Route(string method, string path)
         {
-            switch (method + " " + path.ToLowerInvariant()) {
+            switch (method + " " + path.ToLowerInvariant())
+            {
             case "GET session.svc/":
                 var account = data.Accounts.FirstOrDefault(a => new[] { a.PointOfContact }.Concat(a.Consorts).Any(s => s.UserId == Q("userId")));
                 if (account == null)
@@ -204,7 +213,8 @@ namespace GTA.ServiceStandIn
                 "<</Type/Font/Subtype/Type1/BaseFont/Helvetica>>", "<</Length " + text.Length + ">>\nstream\n" + text + "\nendstream" };
             var pdf = new StringBuilder("%PDF-1.4\n");
             var offsets = new List<int>();
-            for (int i = 0; i < objects.Length; i++) {
+            for (int i = 0; i < objects.Length; i++)
+            {
                 offsets.Add(pdf.Length);
                 pdf.Append(i + 1).Append(" 0 obj\n").Append(objects[i]).Append("\nendobj\n");
             }
@@ -271,9 +281,12 @@ namespace GTA.ServiceStandIn
 
         static void Validate(GTAServiceResponse resp, Action validator)
         {
-            try {
+            try
+            {
                 validator();
-            } catch (GTABusinessException) {
+            }
+            catch (GTABusinessException)
+            {
                 throw new Reply { Status = 400, Body = resp };
             }
         }

@@ -156,14 +156,17 @@ namespace GTA.Tests
             var listener = new HttpListener();
             listener.Prefixes.Add(FreePrefix());
             listener.Start();
-            Task.Run(() => {
-                for (int i = 0; i < 2; i++) {
+            Task.Run(() =>
+            {
+                for (int i = 0; i < 2; i++)
+                {
                     var ctx = listener.GetContext();
                     ctx.Response.StatusCode = 500;
                     ctx.Response.Close();
                 }
             });
-            foreach (string url in new[] { listener.Prefixes.First(), FreePrefix() }) {
+            foreach (string url in new[] { listener.Prefixes.First(), FreePrefix() })
+            {
                 var client = new GTAInformationClient { BaseAddress = url };
                 Assert.Equal(typeof(ServiceException), Record.Exception(() => client.GetAds()).GetType());
                 Assert.Equal(typeof(ServiceException), Async<GetAdsReponse>(client, h => client.GetAdsCompleted += h, () => client.GetAds()).Exception.GetType());
@@ -176,7 +179,8 @@ namespace GTA.Tests
         {
             string token = Client<SessionClient>("mlopez").SecurityToken, other = Client<SessionClient>("ktanaka").SecurityToken;
             using (var response = (HttpWebResponse)WebRequest.Create(address + "BillPDF.svc/1001/202612/1/" + token).GetResponse())
-            using (var reader = new StreamReader(response.GetResponseStream())) {
+            using (var reader = new StreamReader(response.GetResponseStream()))
+            {
                 Assert.Equal("application/pdf", response.ContentType);
                 string pdf = reader.ReadToEnd();
                 Assert.StartsWith("%PDF", pdf);
