@@ -2,7 +2,6 @@ using System.Linq;
 using System.Net;
 using System.Text;
 using System.Threading;
-using Android.Host;
 using GTA.Core.Service.Client;
 using GTA.Postpaid.Service.Client;
 using GTA.Postpaid.Service.Contract;
@@ -13,7 +12,6 @@ namespace GTA.Tests
 {
     public class CreditCardAndSettingsTests : AppTest
     {
-        // Closes the screens the test left open, so that none stays subscribed to PostpaidApp's events in the next test.
         static CreditCard[] Cards(int accountId)
         {
             return new CreditCardClient { BaseAddress = "http://localhost:5080/", SecurityToken = ServiceClient.GlobalSecurityToken }.GetByAccountId(accountId).CreditCards;
