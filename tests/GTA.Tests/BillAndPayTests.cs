@@ -96,6 +96,8 @@ namespace GTA.Tests
             OpenBillPay("ktanaka");
             Do("tap Setup Autopay");
             Shows(On("Autopay"), "#switchAutopayInvoices \"Autopay\" [off]", "#buttonStartDate \"\"", "#buttonEndDate \"\"");
+            Shows(Do("tap Done"), "[dialog] AutoPay has not been enabled yet. Please Enable for changes to take affect.");
+            Do("button OK");
             Do("tap switchAutopayInvoices", "choose spinnerDayOfMonth 20", "tap buttonStartDate", "date " + Day(7), "button OK",
                 "tap buttonEndDate", "date " + Day(400), "button OK", "tap Disc ending in 1117");
             Shows(Do("tap Done"), "[toast] AutoPay information has been updated");
@@ -106,7 +108,7 @@ namespace GTA.Tests
 
             Do("tap Setup Autopay");
             Shows(On("Autopay"), "#switchAutopayInvoices \"Autopay\" [on]", "selected: 20", "#buttonStartDate \"" + DateTime.Today.AddDays(7).ToString("MM/dd/yyyy") + "\"",
-                "#buttonEndDate \"" + DateTime.Today.AddDays(400).ToString("MM/dd/yyyy") + "\"");
+                "#buttonEndDate \"" + DateTime.Today.AddDays(400).ToString("MM/dd/yyyy") + "\"", "\"Disc ending in 1117\" [on]");
         }
 
         [Fact]
@@ -114,10 +116,17 @@ namespace GTA.Tests
         {
             OpenBillPay("mlopez");
             Do("tap Setup Autopay");
-            Shows(On("Autopay"), "#switchAutopayInvoices \"Autopay\" [on]", "selected: 15", "#buttonStartDate \"01/15/2027\"", "#buttonEndDate \"12/15/2027\"");
+            Shows(On("Autopay"), "#switchAutopayInvoices \"Autopay\" [on]", "selected: 15", "#buttonStartDate \"01/15/2027\"", "#buttonEndDate \"12/15/2027\"",
+                "\"Visa ending in 1111\" [on]");
+            // Only the day changed: saved with the card on file, which is checked again when the screen reopens.
+            Shows(Do("choose spinnerDayOfMonth 16", "tap Done"), "[toast] AutoPay information has been updated");
+            On("Bill & Pay");
+            Assert.Equal(new int?[] { 16, 11 }, new[] { Saved(1001).AutoPayDayOfMonth, Saved(1001).AutoPayCreditCardId });
+            Do("tap Setup Autopay");
+            Shows(On("Autopay"), "selected: 16", "\"Visa ending in 1111\" [on]");
             // Each check: the user's commands, then the alert they bring.
             foreach (var check in new[] {
-                new[] { "tap Visa ending in 1111", "tap Done", "No changes have been made." },
+                new[] { "tap Done", "No changes have been made." },
                 new[] { "tap buttonStartDate", "date " + Day(-1), "button OK", "AutoPay Start Date cannot be set in the past." },
                 new[] { "tap buttonEndDate", "date " + Day(-1), "button OK", "AutoPay End Date cannot be set in the past." },
                 new[] { "tap buttonStartDate", "date " + Day(20), "button OK", "tap buttonEndDate", "date " + Day(10), "button OK", "tap Done", "AutoPay End Date cannot be before AutoPay Start Date." },

@@ -115,7 +115,7 @@ namespace GTA.Postpaid.Mobile.Droid
             spinnerDayOfMonth.Adapter = adapter;
             spinnerDayOfMonth.ItemSelected += new EventHandler<AdapterView.ItemSelectedEventArgs>(spinnerDayOfMonth_ItemSelected);
 
-            GlobalMethods.LoadCreditCards(this, radioGroupCreditCards);
+            GlobalMethods.LoadCreditCards(this, radioGroupCreditCards, PostpaidApp.CreditCards.Find(c => c.Id == AutoPayCreditCardId));
 
             PostpaidApp.CreditCardChanged += CreditCardChanged;
             PostpaidApp.UpdateAutoPaySettingsCompleted += UpdateAutoPaySettingsCompleted;
@@ -207,7 +207,7 @@ namespace GTA.Postpaid.Mobile.Droid
                 return;
             });
 
-            AutoPayCreditCardId = selectedCreditCard.Id;
+            AutoPayCreditCardId = selectedCreditCard?.Id;
 
             if ((BeginningAutoPayEnabled == false || BeginningAutoPayEnabled == null) && (AutoPayEnabled == false || AutoPayEnabled == null))
             {
