@@ -120,8 +120,8 @@ namespace GTA.ServiceStandIn
                 account = AccountOf(I("id"));
                 account.AutoPayEnabled = bool.Parse(Q("autoPayEnabled"));
                 account.AutoPayDayOfMonth = I("autoPayDayOfMonth");
-                account.AutoPayStartDate = DateTime.Parse(Q("startDate"), CultureInfo.CurrentCulture);
-                account.AutoPayEndDate = DateTime.Parse(Q("endDate"), CultureInfo.CurrentCulture);
+                account.AutoPayStartDate = DateTime.Parse(Q("startDate"), CultureInfo.InvariantCulture);
+                account.AutoPayEndDate = DateTime.Parse(Q("endDate"), CultureInfo.InvariantCulture);
                 account.AutoPayCreditCardId = I("creditCardId");
                 return new UpdateAutoPaySettingsResponse { Success = true };
             case "POST account.svc/paperlessbill":
@@ -165,7 +165,7 @@ namespace GTA.ServiceStandIn
                 return new GetTransactionResponse { Transactions = data.Transactions.Where(t => t.AccountID == I("accountId")).OrderByDescending(t => t.TransactionDate).ToArray() };
             case "PUT transaction.svc/payment":
                 account = AccountOf(I("accountId"));
-                double amount = double.Parse(Q("amount"), CultureInfo.CurrentCulture);
+                double amount = double.Parse(Q("amount"), CultureInfo.InvariantCulture);
                 account.Balance -= amount;
                 account.MinAmountDue = Math.Max(0, account.MinAmountDue.GetValueOrDefault() - amount);
                 account.LastPaymentAmount = amount;

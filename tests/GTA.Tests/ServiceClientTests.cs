@@ -3,6 +3,8 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Runtime.Serialization;
+using System.Threading;
 using System.Threading.Tasks;
 using GTA.Core.Service.Client;
 using GTA.Core.Service.Contract;
@@ -54,6 +56,35 @@ namespace GTA.Tests
             return done.Task.Result;
         }
 
+        // A call made on a device whose culture writes "20.02.2027" and "50,25".
+        static T InGermanCulture<T>(Func<T> call)
+        {
+            var culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+            try { return call(); }
+            finally { Thread.CurrentThread.CurrentCulture = culture; }
+        }
+
+        // A server that gives each request the next of these answers.
+        static HttpListener Answering(params Tuple<int, string>[] answers)
+        {
+            var listener = new HttpListener();
+            listener.Prefixes.Add(FreePrefix());
+            listener.Start();
+            Task.Run(() =>
+            {
+                foreach (var answer in answers)
+                {
+                    var ctx = listener.GetContext();
+                    ctx.Response.StatusCode = answer.Item1;
+                    var body = System.Text.Encoding.UTF8.GetBytes(answer.Item2);
+                    ctx.Response.OutputStream.Write(body, 0, body.Length);
+                    ctx.Response.Close();
+                }
+            });
+            return listener;
+        }
+
         [Fact]
         public void SessionIssuesANewTokenPerCallForPointOfContactAndConsorts()
         {
@@ -71,7 +102,7 @@ namespace GTA.Tests
             var client = Client<AccountClient>("ktanaka");
             var account = client.GetById(1002).Account;
             Assert.Equal(new object[] { false, null, false }, new object[] { account.AutoPayEnabled, account.AutoPayStartDate, account.PaperlessBillEnabled });
-            Assert.True(client.UpdateAutoPaySettings(1002, true, 20, new DateTime(2027, 2, 20), new DateTime(2028, 1, 20), 21).Success);
+            Assert.True(InGermanCulture(() => client.UpdateAutoPaySettings(1002, true, 20, new DateTime(2027, 2, 20), new DateTime(2028, 1, 20), 21)).Success);
             Assert.True(client.UpdatePaperlessBillSettings(1002, true).Success);
             account = client.GetById(1002).Account;
             Assert.Equal(new object[] { true, 20, new DateTime(2027, 2, 20), new DateTime(2028, 1, 20), 21, true, DateTime.Today },
@@ -84,12 +115,12 @@ namespace GTA.Tests
             var client = Client<CreditCardClient>("mlopez");
             Assert.Equal(new[] { "Visa ending in 1111", "MC ending in 4444" }, client.GetByAccountId(1001).CreditCards.Select(c => c.Caption));
             Assert.Equal("4111111111111111", client.GetById(11).CreditCard.CardNumber);
-            var created = client.Create(1001, "Mary Ann", "Lopez", "", "12 Marine Dr", "Hagatna", "GU", "96910", "US", "", CardType.Amex, "378282246310005", 2030, 4, "1234");
+            var created = client.Create(1001, "Mary & Ann", "Lopez", "", "12 Marine Dr", "Hagatna", "GU", "96910", "US", "", CardType.Amex, "378282246310005", 2030, 4, "1234");
             Assert.True(created.Success);
             Assert.Equal("Amex ending in 0005", client.GetById((int)created.CreditCardId).CreditCard.Caption);
-            Assert.True(client.Update((int)created.CreditCardId, created.ProfileID, "Mary Ann", "Cruz", "", "", "", "", "", "", "Travel card", CardType.Amex, "378282246310005", 2031, 5, "1234").Success);
+            Assert.True(client.Update((int)created.CreditCardId, created.ProfileID, "Mary & Ann", "Cruz", "", "", "", "", "", "", "Travel card #2", CardType.Amex, "378282246310005", 2031, 5, "1234").Success);
             var card = client.GetById((int)created.CreditCardId).CreditCard;
-            Assert.Equal(new object[] { "Mary Ann", "Cruz", "Travel card ending in 0005", 2031, 1001 }, new object[] { card.FirstName, card.LastName, card.Caption, card.ExpiresYYYY, card.AccountId });
+            Assert.Equal(new object[] { "Mary & Ann", "Cruz", "Travel card #2 ending in 0005", 2031, 1001 }, new object[] { card.FirstName, card.LastName, card.Caption, card.ExpiresYYYY, card.AccountId });
             Assert.True(client.Delete((int)created.CreditCardId, created.ProfileID).Success);
             Assert.Equal(2, client.GetByAccountId(1001).CreditCards.Length);
         }
@@ -100,7 +131,7 @@ namespace GTA.Tests
             var client = Client<TransactionClient>("mlopez");
             var bills = client.GetByAccountId(1001).Transactions.Where(t => t.TransactionType == TransactionType.Bill);
             Assert.Equal(new int?[] { 1, 1, 1 }, bills.Select(t => t.BillCycle));
-            var payment = client.CreatePayment(1001, 50.25, 11);
+            var payment = InGermanCulture(() => client.CreatePayment(1001, 50.25, 11));
             Assert.Equal(new object[] { true, 50.25 }, new object[] { payment.Success, payment.Amount });
             var paid = client.GetByAccountId(1001).Transactions.Single(t => t.TransactionID == payment.PaymentID);
             Assert.Equal(new object[] { TransactionType.Payment, 50.25, 135.15 }, new object[] { paid.TransactionType, paid.Amount, Math.Round(paid.Balance.Value, 2) });
@@ -153,18 +184,7 @@ namespace GTA.Tests
         [Fact]
         public void A500OrNoAnswerGivesServiceExceptionSyncAndAsync()
         {
-            var listener = new HttpListener();
-            listener.Prefixes.Add(FreePrefix());
-            listener.Start();
-            Task.Run(() =>
-            {
-                for (int i = 0; i < 2; i++)
-                {
-                    var ctx = listener.GetContext();
-                    ctx.Response.StatusCode = 500;
-                    ctx.Response.Close();
-                }
-            });
+            var listener = Answering(Tuple.Create(500, ""), Tuple.Create(500, ""));
             foreach (string url in new[] { listener.Prefixes.First(), FreePrefix() })
             {
                 var client = new GTAInformationClient { BaseAddress = url };
@@ -172,6 +192,34 @@ namespace GTA.Tests
                 Assert.Equal(typeof(ServiceException), Async<GetAdsReponse>(client, h => client.GetAdsCompleted += h, () => client.GetAds()).Exception.GetType());
             }
             listener.Close();
+        }
+
+        [Fact]
+        public void ABodyThatIsNotTheResponsesJsonStillReachesTheCallerSyncAndAsync()
+        {
+            var listener = Answering(Tuple.Create(400, "<html>Bad Request</html>"), Tuple.Create(404, ""), Tuple.Create(400, "<html>Bad Request</html>"), Tuple.Create(200, "<html>OK</html>"));
+            var client = new GTAInformationClient { BaseAddress = listener.Prefixes.First() };
+            Assert.Empty(Assert.Throws<ServiceBusinessException>(() => client.GetAds()).Response.Events);
+            Assert.Empty(Assert.Throws<ServiceResourceNotFound>(() => client.GetAds()).Response.Events);
+            var args = Async<GetAdsReponse>(client, h => client.GetAdsCompleted += h, () => client.GetAds());
+            Assert.Empty(((ServiceBusinessException)args.Exception).Response.Events);
+            client = new GTAInformationClient { BaseAddress = client.BaseAddress, Mode = ServiceMode.Async };
+            Assert.IsAssignableFrom<Newtonsoft.Json.JsonException>(Async<GetAdsReponse>(client, h => client.GetAdsCompleted += h, () => client.GetAds()).Exception);
+            listener.Close();
+        }
+
+        // The contracts' enums travel through the data contract serializer, as WCF sends them.
+        [Fact]
+        public void ContractEnumsRoundTripThroughTheDataContractSerializer()
+        {
+            foreach (var value in new object[] { new CreditCard { CardType = CardType.MC }, new Transaction { TransactionType = TransactionType.Payment }, Months.March })
+            {
+                var serializer = new DataContractSerializer(value.GetType());
+                var stream = new MemoryStream();
+                serializer.WriteObject(stream, value);
+                stream.Position = 0;
+                Assert.Equal(Newtonsoft.Json.JsonConvert.SerializeObject(value), Newtonsoft.Json.JsonConvert.SerializeObject(serializer.ReadObject(stream)));
+            }
         }
 
         [Fact]

@@ -92,8 +92,7 @@ namespace GTA.Core.Service.Client
             } catch (WebException ex) {
 
                 if (ex.Response != null) {
-                    HttpWebResponse response = (HttpWebResponse)ex.Response;
-
+                    using (HttpWebResponse response = (HttpWebResponse)ex.Response)
                     if (response.StatusCode == HttpStatusCode.BadRequest ||
                        response.StatusCode == HttpStatusCode.NotFound) {
 
@@ -107,6 +106,8 @@ namespace GTA.Core.Service.Client
                             resp = JsonConvert.DeserializeObject<T>(responseBody);
 
                         } catch { };
+                        // A body that is empty or not the response's JSON still gives the exception a response, with no events.
+                        if (resp == null) resp = Activator.CreateInstance<T>();
                         if (response.StatusCode == HttpStatusCode.BadRequest) {
                             throw new ServiceBusinessException(resp);
                         } else {
@@ -170,8 +171,7 @@ namespace GTA.Core.Service.Client
 
                 if (ex.Response != null)
                 {
-                    HttpWebResponse response = (HttpWebResponse)ex.Response;
-
+                    using (HttpWebResponse response = (HttpWebResponse)ex.Response)
                     if (response.StatusCode == HttpStatusCode.BadRequest ||
                        response.StatusCode == HttpStatusCode.NotFound)
                     {
@@ -190,7 +190,8 @@ namespace GTA.Core.Service.Client
 
                         }
                         catch { };
-
+                        // A body that is empty or not the response's JSON still gives the exception a response, with no events.
+                        if (resp == null) args.Response = resp = Activator.CreateInstance<T>();
 
                         if (response.StatusCode == HttpStatusCode.BadRequest)
                         {
@@ -218,6 +219,13 @@ namespace GTA.Core.Service.Client
                 {
                     args.Exception = new ServiceException();
                 }
+                asyncObj.Callback(this, args);
+            }
+            catch (JsonException ex)
+            {
+                // A success whose body is not the response's JSON reaches the handler as that error.
+                RESTAsyncCallbackArgs<T> args = new RESTAsyncCallbackArgs<T>();
+                args.Exception = ex;
                 asyncObj.Callback(this, args);
             }
         }

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Linq;
 using Newtonsoft.Json;
 using GTA.Core.Service.Client;
@@ -35,7 +36,7 @@ namespace GTA.Postpaid.Service.Client
         public UpdateAutoPaySettingsResponse UpdateAutoPaySettings (int id, bool autoPayEnabled, int autoPayDayOfMonth, DateTime startDate, DateTime endDate, int creditCardId)
         {
             //InvokeMethod uses the Mode to determine whether its an ASYNC or SYNC call
-            return InvokeMethod<UpdateAutoPaySettingsResponse> (ServiceMethod.POST, string.Format ("autopay?id={0}&autoPayEnabled={1}&autoPayDayOfMonth={2}&startDate={3}&endDate={4}&creditCardId={5}",
+            return InvokeMethod<UpdateAutoPaySettingsResponse> (ServiceMethod.POST, string.Format (CultureInfo.InvariantCulture, "autopay?id={0}&autoPayEnabled={1}&autoPayDayOfMonth={2}&startDate={3}&endDate={4}&creditCardId={5}",
                                                                                                     new object[]{
                 id,
                 autoPayEnabled,

@@ -1,3 +1,4 @@
+using System;
 using GTA.Postpaid.Service.Contract;
 using GTA.Core.Service.Client;
 
@@ -66,20 +67,20 @@ namespace GTA.Postpaid.Service.Client
             return InvokeMethod<CreateCreditCardResponse>(ServiceMethod.POST,
 													        string.Format("?accountId={0}&firstName={1}&lastName={2}&company={3}&address={4}&city={5}&stateCode={6}&postalCode={7}&country={8}&description={9}&cardType={10}&cardNumber={11}&expiresYYYY={12}&expiresMM={13}&cvv={14}",
 														                    accountId,
-                                                                            firstName,
-                                                                            lastName,
-                                                                            company,
-                                                                            address,
-                                                                            city,
-                                                                            stateCode,
-                                                                            postalCode,
-                                                                            country,
-                                                                            description,
+                                                                            Uri.EscapeDataString(firstName ?? ""),
+                                                                            Uri.EscapeDataString(lastName ?? ""),
+                                                                            Uri.EscapeDataString(company ?? ""),
+                                                                            Uri.EscapeDataString(address ?? ""),
+                                                                            Uri.EscapeDataString(city ?? ""),
+                                                                            Uri.EscapeDataString(stateCode ?? ""),
+                                                                            Uri.EscapeDataString(postalCode ?? ""),
+                                                                            Uri.EscapeDataString(country ?? ""),
+                                                                            Uri.EscapeDataString(description ?? ""),
                                                                             cardType,
-                                                                            cardNumber,
+                                                                            Uri.EscapeDataString(cardNumber ?? ""),
                                                                             expiresYYYY,
                                                                             expiresMM,
-                                                                            cvv),
+                                                                            Uri.EscapeDataString(cvv ?? "")),
 													        CreateCompleted
 													        );
         }
@@ -111,20 +112,20 @@ namespace GTA.Postpaid.Service.Client
 													        string.Format("?id={0}&profileId={1}&firstName={2}&lastName={3}&company={4}&address={5}&city={6}&stateCode={7}&postalCode={8}&country={9}&description={10}&cardType={11}&cardNumber={12}&expiresYYYY={13}&expiresMM={14}&cvv={15}",
                                                                             id,
                                                                             profileId,
-						                                                    firstName,
-															                lastName,
-															                company,
-															                address,
-															                city,
-															                stateCode,
-														                    postalCode,
-														                    country,
-														                    description,
+						                                                    Uri.EscapeDataString(firstName ?? ""),
+															                Uri.EscapeDataString(lastName ?? ""),
+															                Uri.EscapeDataString(company ?? ""),
+															                Uri.EscapeDataString(address ?? ""),
+															                Uri.EscapeDataString(city ?? ""),
+															                Uri.EscapeDataString(stateCode ?? ""),
+														                    Uri.EscapeDataString(postalCode ?? ""),
+														                    Uri.EscapeDataString(country ?? ""),
+														                    Uri.EscapeDataString(description ?? ""),
 														                    cardType, 
-                                                                            cardNumber,
+                                                                            Uri.EscapeDataString(cardNumber ?? ""),
                                                                             expiresYYYY,
                                                                             expiresMM,
-                                                                            cvv),
+                                                                            Uri.EscapeDataString(cvv ?? "")),
 													        UpdateCompleted
 													        );
         }

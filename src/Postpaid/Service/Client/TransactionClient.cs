@@ -1,3 +1,4 @@
+using System.Globalization;
 using GTA.Postpaid.Service.Contract;
 using GTA.Core.Service.Client;
 
@@ -32,7 +33,7 @@ namespace GTA.Postpaid.Service.Client
         public CreatePaymentResponse CreatePayment(int accountId, double amount, int creditCardId)
         {
             return InvokeMethod<CreatePaymentResponse>(ServiceMethod.PUT,
-                                                            string.Format("payment?accountId={0}&amount={1}&creditCardId={2}",
+                                                            string.Format(CultureInfo.InvariantCulture, "payment?accountId={0}&amount={1}&creditCardId={2}",
                                                                             accountId,
                                                                             amount,
                                                                             creditCardId),

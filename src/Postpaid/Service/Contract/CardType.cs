@@ -12,9 +12,13 @@ namespace GTA.Postpaid.Service.Contract
         /// Values start at 1. Because of [DataContract], serializers emit the names, so renaming a
         /// member changes what goes over the wire.
         /// </summary>
+        [EnumMember]
         Amex = 1,
+        [EnumMember]
         Disc = 2,
+        [EnumMember]
         MC = 3,
+        [EnumMember]
         Visa = 4,
     }
 }

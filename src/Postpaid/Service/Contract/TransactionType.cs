@@ -11,7 +11,9 @@ namespace GTA.Postpaid.Service.Contract
         /// <summary>
         /// Values start at 1, so 0 is not a named member.
         /// </summary>
+        [EnumMember]
         Bill = 1,
+        [EnumMember]
         Payment = 2
     }
 }
