@@ -28,6 +28,7 @@ namespace Android.App
         internal Activity Caller;
         internal int RequestCode;
         bool finished;
+        internal bool Destroyed;
 
         public Intent Intent { get; set; }
         public View ContentView { get; private set; }
@@ -44,7 +45,7 @@ namespace Android.App
         public virtual bool OnOptionsItemSelected(IMenuItem item) { return false; }
 
         internal void CallCreate() { OnCreate(null); }
-        internal void CallDestroy() { OnDestroy(); }
+        internal void CallDestroy() { Destroyed = true; OnDestroy(); }
         internal void CallActivityResult(int requestCode, Result resultCode, Intent data) { OnActivityResult(requestCode, resultCode, data); }
 
         // The options menu is made the first time the user opens it.
@@ -98,8 +99,10 @@ namespace Android.App
         public bool Cancelable { get; private set; } = true;
         public void SetCancelable(bool flag) { Cancelable = flag; }
 
+        // As on Android, a destroyed activity has no window left to show a dialog in.
         public virtual void Show()
         {
+            if (Owner != null && Owner.Destroyed) throw new InvalidOperationException("Unable to add window: the activity is destroyed");
             lock (AndroidHost.Dialogs) if (!AndroidHost.Dialogs.Contains(this)) AndroidHost.Dialogs.Add(this);
         }
 

@@ -13,7 +13,7 @@ namespace GTA.Tests
     [Collection("app")]
     public abstract class AppTest : IDisposable
     {
-        protected const string LoginHost = "http://mobilewebservice.example";
+        protected const string LoginHost = "https://mobilewebservice.example";
         protected readonly ServiceHost Service = StartService("http://localhost:5080/");
         protected Device.Device Phone = new Device.Device(typeof(LoginActivity).Assembly);
 

@@ -2,10 +2,12 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Net;
+using System.Threading;
 using Android.Host;
 using Android.Views;
 using Android.Widget;
 using GTA.Core.Service.Client;
+using GTA.Postpaid.Mobile;
 using GTA.Postpaid.Mobile.Droid;
 using GTA.Postpaid.Service.Client;
 using GTA.Postpaid.Service.Contract;
@@ -35,6 +37,8 @@ namespace GTA.Tests
         {
             Shows(OpenBillPay("ktanaka"), "#textViewAmountBillPay \"$80.00\"", "#textViewDateBillPay \"12/01/2026\"", "#textViewMinAmtDueBillPay \"$35.00\"",
                 "#textViewCurrentBalanceBillPay \"$92.15\"", "#textViewDueDateBillPay \"01/05/2027\"", Paperless + "[off]");
+            // ktanaka has never had paperless bills: the account has no date of turning them on.
+            Assert.Null(Saved(1002).PaperlessBillEnabledOn);
 
             Shows(Do("tap switchPaperlessBills"), Paperless + "[on]", "[toast] Paperless Bill has been turned On");
             Assert.True(Saved(1002).PaperlessBillEnabled);
@@ -81,6 +85,13 @@ namespace GTA.Tests
             Shows(Do("button OK", "tap radioBtnFakeMinAmt", "tap Confirm"), "[dialog] No Credit Card selected! Please select a Credit Card");
             Do("button OK", "tap MC ending in 4444", "tap Confirm");
             Shows(On("Pay Confirm"), "#textPayAmt \"$60.00\"", "#textPayDate \"" + Today + "\"", "#textCreditCard \"MC ending in 4444\"");
+            // A confirm screen left with Back takes no part in the payment made from the next one.
+            Do("back");
+            On("Bill & Pay");
+            Do("tap Make Payment");
+            On("Pay Options");
+            Do("tap radioBtnFakeMinAmt", "tap MC ending in 4444", "tap Confirm");
+            On("Pay Confirm");
             Shows(Do("tap Pay"), "[dialog] Confirmation Number: 5009");
             Do("button OK");
             var screen = On("Bill & Pay");
@@ -88,6 +99,26 @@ namespace GTA.Tests
                 "#textViewCurrentBalanceBillPay \"$125.40\"", Paperless + "[off]");
             Assert.DoesNotContain("[dialog]", screen);
             Assert.False(Saved(1001).PaperlessBillEnabled);
+        }
+
+        [Fact]
+        public void APaymentBelowTheMinimumDueLeavesTheRestDue()
+        {
+            OpenBillPay("ktanaka");
+            var paid = new ManualResetEventSlim();
+            RESTAsyncCallbackEventHandler<CreatePaymentResponse> done = (s, e) => paid.Set();
+            PostpaidApp.CreatePaymentCompleted += done;
+            try
+            {
+                PostpaidApp.CreatePayment(10, 21);
+                Assert.True(paid.Wait(10000));
+            }
+            finally
+            {
+                PostpaidApp.CreatePaymentCompleted -= done;
+            }
+            Shows(Do("wait 1"), "#textViewMinAmtDueBillPay \"$25.00\"", "#textViewCurrentBalanceBillPay \"$82.15\"");
+            Assert.Equal(25, Saved(1002).MinAmountDue);
         }
 
         [Fact]
@@ -100,8 +131,10 @@ namespace GTA.Tests
             Do("button OK");
             Do("tap switchAutopayInvoices", "choose spinnerDayOfMonth 20", "tap buttonStartDate", "date " + Day(7), "button OK",
                 "tap buttonEndDate", "date " + Day(400), "button OK", "tap Disc ending in 1117");
+            // Meanwhile paperless bills are turned on from another phone: the reload after Done shows it, and sends nothing.
+            Assert.True(new AccountClient().UpdatePaperlessBillSettings(1002, true).Success);
             Shows(Do("tap Done"), "[toast] AutoPay information has been updated");
-            On("Bill & Pay");
+            Shows(On("Bill & Pay"), Paperless + "[on]");
             var saved = Saved(1002);
             Assert.Equal(new object[] { true, 20, DateTime.Today.AddDays(7), DateTime.Today.AddDays(400), 22 },
                 new object[] { saved.AutoPayEnabled, saved.AutoPayDayOfMonth, saved.AutoPayStartDate, saved.AutoPayEndDate, saved.AutoPayCreditCardId });

@@ -72,7 +72,7 @@ namespace GTA.Tests
         }
 
         [Fact]
-        public void AnErrorTheServiceReturnsShowsUnderItsField()
+        public void AnErrorTheServiceReturnsShowsUnderItsFieldAndOneWithNoEventsInAnAlert()
         {
             OpenCard("mlopez", "Credit Cards", "Add New Credit Card");
             Service.Stop();
@@ -81,6 +81,7 @@ namespace GTA.Tests
             fake.Start();
             new Thread(() =>
             {
+                // The first answer names a field; the next ones are a page that is no response's JSON.
                 var body = Encoding.UTF8.GetBytes("{\"Events\":[{\"EventClass\":2,\"TypeId\":\"1000\",\"Message\":\"Last Name is on file\",\"Reference\":\"lastname\"}]}");
                 try
                 {
@@ -91,6 +92,7 @@ namespace GTA.Tests
                         ctx.Response.ContentType = "application/json";
                         ctx.Response.OutputStream.Write(body, 0, body.Length);
                         ctx.Response.Close();
+                        body = Encoding.UTF8.GetBytes("<html>Bad Request</html>");
                     }
                 }
                 catch { }
@@ -101,6 +103,7 @@ namespace GTA.Tests
                 Shows(screen, "== Credit Card ==", "#editTextLastName \"Lopez\" error: Last Name is on file");
                 Assert.DoesNotContain("[progress]", screen);
                 Assert.DoesNotContain("[dialog]", screen);
+                Shows(Do("tap Done"), "== Credit Card ==", "[dialog] An error was encountered processing the request");
             }
             finally
             {

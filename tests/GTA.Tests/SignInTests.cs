@@ -32,9 +32,10 @@ namespace GTA.Tests
         }
 
         [Fact]
-        public void ARedirectToAnotherHostSignsNobodyIn()
+        public void ARedirectToAnotherHostOrOverCleartextSignsNobodyIn()
         {
-            Shows(Do("follow " + LoginHost + "/esp/security/login", "follow http://elsewhere.example/LoginSuccessful.aspx?UserID=mlopez", "wait 1"), "== GTA Mobile ==");
+            Shows(Do("follow " + LoginHost + "/esp/security/login", "follow https://elsewhere.example/LoginSuccessful.aspx?UserID=mlopez", "wait 1"), "== GTA Mobile ==");
+            Shows(Do("follow http://mobilewebservice.example/LoginSuccessful.aspx?UserID=mlopez", "wait 1"), "== GTA Mobile ==");
         }
 
         [Fact]

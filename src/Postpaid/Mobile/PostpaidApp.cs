@@ -333,9 +333,9 @@ namespace GTA.Postpaid.Mobile
                 Account.LastPaymentAmount = paymentAmount;
                 Account.Balance = Account.Balance - paymentAmount;
                 // Only the local copy is updated, without reloading from the service. The balance
-                // drops by the amount paid and the minimum due is zeroed whatever its old value,
-                // so paying 40 on a balance of 100 with 25 due leaves a balance of 60 and 0 due.
-                Account.MinAmountDue = 0.0;
+                // and the minimum due drop by the amount paid, the minimum due not below 0, so paying
+                // 40 on a balance of 100 with 25 due leaves a balance of 60 and 0 due.
+                Account.MinAmountDue = Math.Max(0.0, Account.MinAmountDue.GetValueOrDefault() - paymentAmount);
 
                 if (accountChanged != null) accountChanged(sender, new EventArgs());
             }

@@ -67,9 +67,11 @@ namespace GTA.Core.Mobile.Droid
 					}
 				}
 			}
-			// If error field is not found, just show first error message in an alert
-			if (!found)
+			// If error field is not found, just show first error message in an alert, or the general one when there is none
+			if (!found && theEvents.Count > 0)
 				AlertUtil.ShowEventAlert (activity, theEvents[0]);	
+			else if (!found)
+				ShowAlert (activity, "", "An error was encountered processing the request");
 		}
 		
 		// Handle server exceptions

@@ -83,6 +83,7 @@ namespace GTA.Postpaid.Mobile.Droid
         protected override void OnDestroy()
         {
             PostpaidApp.AccountChanged -= AccountChanged;
+            PostpaidApp.LoadCreditCardsCompleted -= GetCreditCardsCompleted;
 
             base.OnDestroy();
         }
@@ -100,16 +101,19 @@ namespace GTA.Postpaid.Mobile.Droid
                     break;
                 case 2:
                     BillPayIntent = new Intent(this, typeof(PayOptionsViewActivity));
+                    PostpaidApp.LoadCreditCardsCompleted -= GetCreditCardsCompleted;
                     PostpaidApp.LoadCreditCardsCompleted += GetCreditCardsCompleted;
                     PostpaidApp.LoadCreditCards();
                     break;
                 case 3:
                     BillPayIntent = new Intent(this, typeof(AutopayViewActivity));
+                    PostpaidApp.LoadCreditCardsCompleted -= GetCreditCardsCompleted;
                     PostpaidApp.LoadCreditCardsCompleted += GetCreditCardsCompleted;
                     PostpaidApp.LoadCreditCards();
                     break;
                 case 4:
                     BillPayIntent = new Intent(this, typeof(CreditCardsViewActivity));
+                    PostpaidApp.LoadCreditCardsCompleted -= GetCreditCardsCompleted;
                     PostpaidApp.LoadCreditCardsCompleted += GetCreditCardsCompleted;
                     PostpaidApp.LoadCreditCards();
                     break;
@@ -146,7 +150,10 @@ namespace GTA.Postpaid.Mobile.Droid
         {
             RunOnUiThread(() =>
             {
+                // The account's own setting is shown without the switch's handler, which is for the user's changes.
+                switchPaperlessBills.CheckedChange -= switchPaperlessBills_CheckedChange;
                 UpdateAccountControls();
+                switchPaperlessBills.CheckedChange += switchPaperlessBills_CheckedChange;
             });
         }
 
@@ -154,7 +161,7 @@ namespace GTA.Postpaid.Mobile.Droid
         {
             progress = ProgressDialog.Show(this, "", "Updating Paperless Bill settings...");
 
-            var turnOnDate = PostpaidApp.Account.PaperlessBillEnabledOn.Value;
+            var turnOnDate = PostpaidApp.Account.PaperlessBillEnabledOn.GetValueOrDefault();
             var turnOffDate = turnOnDate.AddMonths(1);
 
             isChecked = switchPaperlessBills.Checked;
@@ -224,6 +231,7 @@ namespace GTA.Postpaid.Mobile.Droid
                 if (args.Exception != null)
                 {
                     GlobalMethods.GlobalExceptionHandler<UpdatePaperlessBillSettingsResponse>(this, progress, args);
+                    RevertSwitch();
                 }
                 else
                 {

@@ -112,6 +112,8 @@ namespace GTA.Postpaid.Mobile.Droid
         {
             RunOnUiThread(() =>
             {
+                PostpaidApp.LoadAccountCompleted -= GetAccountCodeResponseCompleted;
+
                 if (args.Exception != null)
                 {
                     GlobalMethods.GlobalExceptionHandler(this, progress, args);

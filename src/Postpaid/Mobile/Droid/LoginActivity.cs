@@ -26,7 +26,7 @@ namespace GTA.Postpaid.Mobile.Droid
     {
         private WebView loginWebView;
 
-        private const string LoginPageUrl = "http://mobilewebservice.example/Login.aspx";
+        private const string LoginPageUrl = "https://mobilewebservice.example/Login.aspx";
 
         public delegate void LoginHandler(string UserID);
 

@@ -52,6 +52,12 @@ namespace GTA.Postpaid.Mobile.Droid
 			progress.Cancel() ;
 		}
 
+		protected override void OnDestroy ()
+		{
+			PostpaidApp.CreatePaymentCompleted -= new RESTAsyncCallbackEventHandler<CreatePaymentResponse>(CreatePaymentCompleted);
+			base.OnDestroy ();
+		}
+
 		protected void btnPay_Click(object sender, EventArgs args)
 		{
 			// Disabled before the request starts so a second tap cannot submit another payment

@@ -78,6 +78,12 @@ namespace GTA.Postpaid.Mobile.Droid
 			progress.Cancel();
 		}
 
+		protected override void OnDestroy ()
+		{
+			PostpaidApp.CreditCardChanged -= new CreditCardChangedEventHandler(CreditCardChanged);
+			base.OnDestroy ();
+		}
+
 		/// <summary>
 		/// Checking the real button records the choice the Fake button only displays.
 		/// </summary>
