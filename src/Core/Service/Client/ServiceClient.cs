@@ -75,7 +75,6 @@ namespace GTA.Core.Service.Client
         protected T InvokeMethodSync<T>(ServiceMethod method, string parameters) where T : GTAServiceResponse {
             WebRequest request = BuildWebRequest(method, parameters);
             string responseBody = null;
-            T retVal;
             try {
                 using(HttpWebResponse response = request.GetResponse () as HttpWebResponse)
                     {
@@ -86,9 +85,7 @@ namespace GTA.Core.Service.Client
                     }
                 }
 
-                retVal = JsonConvert.DeserializeObject<T>(responseBody);
-
-                return retVal;
+                return JsonConvert.DeserializeObject<T>(responseBody);
             } catch (WebException ex) {
 
                 if (ex.Response != null) {
@@ -134,7 +131,7 @@ namespace GTA.Core.Service.Client
             reqState.Callback = Callback;
             reqState.Request = (HttpWebRequest)request;
 
-            IAsyncResult result = request.BeginGetResponse(AsyncRespCallback<T>, reqState);
+            request.BeginGetResponse(AsyncRespCallback<T>, reqState);
 
         }
 
