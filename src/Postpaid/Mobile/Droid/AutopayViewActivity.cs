@@ -8,7 +8,6 @@ using Android.Util;
 using Android.Widget;
 using GTA.Core.Service.Client;
 using GTA.Postpaid.Service.Contract;
-using JActivity = Android.App.Activity;
 
 
 namespace GTA.Postpaid.Mobile.Droid
@@ -17,7 +16,7 @@ namespace GTA.Postpaid.Mobile.Droid
     /// The Autopay view controller.
     /// </summary>
     [Activity(Label = "Autopay", ConfigurationChanges = ConfigChanges.Orientation | ConfigChanges.KeyboardHidden)]
-    public class AutopayViewActivity : JActivity
+    public class AutopayViewActivity : Activity
     {
         const int DATE_DIALOG_START_DATE = 0;
         const int DATE_DIALOG_END_DATE = 1;

@@ -3,31 +3,30 @@ using Android.App;
 using Android.Content;
 using Android.Content.PM;
 using Android.OS;
+using Android.Widget;
 using GTA.Core.Service.Client;
 using GTA.Postpaid.Service.Client;
 using GTA.Postpaid.Service.Contract;
-using JActivity = Android.App.Activity;
-using JWidget = Android.Widget;
 
 
 namespace GTA.Postpaid.Mobile.Droid
 {
     [Activity(Label = "Bill & Pay", ConfigurationChanges = ConfigChanges.Orientation | ConfigChanges.KeyboardHidden)]
-    public class BillPayViewActivity : JActivity
+    public class BillPayViewActivity : Activity
     {
-        JWidget.TextView textViewAmountBillPay;
-        JWidget.TextView textViewDateBillPay;
-        JWidget.TextView textViewMinAmtDueBillPay;
-        JWidget.TextView textViewCurrentBalanceBillPay;
-        JWidget.TextView textViewDueDateBillPay;
-        JWidget.Switch switchPaperlessBills;
+        TextView textViewAmountBillPay;
+        TextView textViewDateBillPay;
+        TextView textViewMinAmtDueBillPay;
+        TextView textViewCurrentBalanceBillPay;
+        TextView textViewDueDateBillPay;
+        Switch switchPaperlessBills;
 
-        JWidget.TextView textViewTransactions;
-        JWidget.TextView textViewMakePaymentBillPay;
-        JWidget.TextView textViewSetupAutopayBillPay;
-        JWidget.TextView textViewSetupCreditCardsBillPay;
+        TextView textViewTransactions;
+        TextView textViewMakePaymentBillPay;
+        TextView textViewSetupAutopayBillPay;
+        TextView textViewSetupCreditCardsBillPay;
 
-        JWidget.LinearLayout linearLayout1;
+        LinearLayout linearLayout1;
 
         ProgressDialog progress;
 
@@ -46,19 +45,19 @@ namespace GTA.Postpaid.Mobile.Droid
             SetContentView(Resource.Layout.activity_bill_pay_view);
             UserID = Intent.Extras.GetInt("UserID");
 
-            textViewAmountBillPay = FindViewById<JWidget.TextView>(Resource.Id.textViewAmountBillPay);
-            textViewDateBillPay = FindViewById<JWidget.TextView>(Resource.Id.textViewDateBillPay);
-            textViewMinAmtDueBillPay = FindViewById<JWidget.TextView>(Resource.Id.textViewMinAmtDueBillPay);
-            textViewCurrentBalanceBillPay = FindViewById<JWidget.TextView>(Resource.Id.textViewCurrentBalanceBillPay);
-            textViewDueDateBillPay = FindViewById<JWidget.TextView>(Resource.Id.textViewDueDateBillPay);
-            switchPaperlessBills = FindViewById<JWidget.Switch>(Resource.Id.switchPaperlessBills);
+            textViewAmountBillPay = FindViewById<TextView>(Resource.Id.textViewAmountBillPay);
+            textViewDateBillPay = FindViewById<TextView>(Resource.Id.textViewDateBillPay);
+            textViewMinAmtDueBillPay = FindViewById<TextView>(Resource.Id.textViewMinAmtDueBillPay);
+            textViewCurrentBalanceBillPay = FindViewById<TextView>(Resource.Id.textViewCurrentBalanceBillPay);
+            textViewDueDateBillPay = FindViewById<TextView>(Resource.Id.textViewDueDateBillPay);
+            switchPaperlessBills = FindViewById<Switch>(Resource.Id.switchPaperlessBills);
 
-            textViewTransactions = FindViewById<JWidget.TextView>(Resource.Id.textViewTransactions);
-            textViewMakePaymentBillPay = FindViewById<JWidget.TextView>(Resource.Id.textViewMakePaymentBillPay);
-            textViewSetupAutopayBillPay = FindViewById<JWidget.TextView>(Resource.Id.textViewSetupAutopayBillPay);
-            textViewSetupCreditCardsBillPay = FindViewById<JWidget.TextView>(Resource.Id.textViewSetupCreditCardsBillPay);
+            textViewTransactions = FindViewById<TextView>(Resource.Id.textViewTransactions);
+            textViewMakePaymentBillPay = FindViewById<TextView>(Resource.Id.textViewMakePaymentBillPay);
+            textViewSetupAutopayBillPay = FindViewById<TextView>(Resource.Id.textViewSetupAutopayBillPay);
+            textViewSetupCreditCardsBillPay = FindViewById<TextView>(Resource.Id.textViewSetupCreditCardsBillPay);
 
-            linearLayout1 = FindViewById<JWidget.LinearLayout>(Resource.Id.fragment_autopayLinearLayout);
+            linearLayout1 = FindViewById<LinearLayout>(Resource.Id.fragment_autopayLinearLayout);
 
             UpdateAccountControls();
 
@@ -90,7 +89,7 @@ namespace GTA.Postpaid.Mobile.Droid
 
         protected void action_Click(object sender, EventArgs args)
         {
-            int buttonTag = (int)(((JWidget.TextView)sender).Tag);
+            int buttonTag = (int)(((TextView)sender).Tag);
 
             switch (buttonTag)
             {
@@ -235,7 +234,7 @@ namespace GTA.Postpaid.Mobile.Droid
                 }
                 else
                 {
-                    JWidget.Toast.MakeText(this, "Paperless Bill has been turned " + (isChecked ? "On" : "Off"), JWidget.ToastLength.Long).Show();
+                    Toast.MakeText(this, "Paperless Bill has been turned " + (isChecked ? "On" : "Off"), ToastLength.Long).Show();
                     PostpaidApp.Account.PaperlessBillEnabled = isChecked;
                     PostpaidApp.Account.PaperlessBillEnabledOn = DateTime.Now.Date;
                     progress.Cancel();

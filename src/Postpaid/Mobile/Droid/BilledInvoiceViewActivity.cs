@@ -3,13 +3,12 @@ using Android.Content;
 using Android.Content.PM;
 using Android.OS;
 using Android.Webkit;
-using JActivity = Android.App.Activity;
 
 
 namespace GTA.Postpaid.Mobile.Droid
 {
     [Activity(Label = "Bill View", ConfigurationChanges = ConfigChanges.Orientation | ConfigChanges.KeyboardHidden)]
-    public class BilledInvoiceViewActivity : JActivity
+    public class BilledInvoiceViewActivity : Activity
     {
         #region Fields
 
