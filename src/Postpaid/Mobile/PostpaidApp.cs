@@ -32,7 +32,7 @@ namespace GTA.Postpaid.Mobile
 
             accountClient.Mode = ServiceMode.Async;
             accountClient.GetByIdCompleted += LoadAccountCompletedHandler;
-            accountClient.UpdateAutoPaySettingsCompleted += UpdateAutoPaySettingCompletedHander;
+            accountClient.UpdateAutoPaySettingsCompleted += UpdateAutoPaySettingsCompletedHandler;
 
             creditCardClient.Mode = ServiceMode.Async;
             creditCardClient.GetByAccountIdCompleted += LoadCreditCardsCompletedHandler;
@@ -284,7 +284,7 @@ namespace GTA.Postpaid.Mobile
             accountClient.UpdateAutoPaySettings(Account.AccountId, autoPayEnabled, autoPayDayOfMonth, autoPayStartDate, autoPayEndDate, creditCardID);
         }
 
-        protected static void UpdateAutoPaySettingCompletedHander(object sender, RESTAsyncCallbackArgs<UpdateAutoPaySettingsResponse> e)
+        protected static void UpdateAutoPaySettingsCompletedHandler(object sender, RESTAsyncCallbackArgs<UpdateAutoPaySettingsResponse> e)
         {
             if (e.Exception == null)
             {

@@ -30,9 +30,9 @@ namespace GTA.Postpaid.Mobile.Droid
 
         ProgressDialog progress;
 
-        int UserID;
+        int AccountID;
         bool isChecked;
-        bool shouldRevertSwicth;
+        bool shouldRevertSwitch;
 
         Intent BillPayIntent;
 
@@ -43,7 +43,7 @@ namespace GTA.Postpaid.Mobile.Droid
             base.OnCreate(bundle);
 
             SetContentView(Resource.Layout.activity_bill_pay_view);
-            UserID = Intent.Extras.GetInt("UserID");
+            AccountID = Intent.Extras.GetInt("AccountID");
 
             textViewAmountBillPay = FindViewById<TextView>(Resource.Id.textViewAmountBillPay);
             textViewDateBillPay = FindViewById<TextView>(Resource.Id.textViewDateBillPay);
@@ -95,7 +95,7 @@ namespace GTA.Postpaid.Mobile.Droid
             {
                 case 1:
                     BillPayIntent = new Intent(this, typeof(TransactionViewActivity));
-                    BillPayIntent.PutExtra("UserID", UserID);
+                    BillPayIntent.PutExtra("AccountID", AccountID);
                     StartActivity(BillPayIntent);
                     break;
                 case 2:
@@ -172,7 +172,7 @@ namespace GTA.Postpaid.Mobile.Droid
 
                 client.Mode = ServiceMode.Async;
                 client.UpdatePaperlessBillSettingsCompleted += UpdatePaperlessBillSettingsResponseCompleted;
-                client.UpdatePaperlessBillSettings((UserID), true);
+                client.UpdatePaperlessBillSettings((AccountID), true);
                 return;
             }
 
@@ -182,12 +182,12 @@ namespace GTA.Postpaid.Mobile.Droid
 
                 client.Mode = ServiceMode.Async;
                 client.UpdatePaperlessBillSettingsCompleted += UpdatePaperlessBillSettingsResponseCompleted;
-                client.UpdatePaperlessBillSettings((UserID), false);
+                client.UpdatePaperlessBillSettings((AccountID), false);
                 return;
             }
 
             ShowAlert("You cannot disable Paperless Bill until " + turnOffDate.ToString("MM/dd/yyyy"));
-            shouldRevertSwicth = true;
+            shouldRevertSwitch = true;
             progress.Cancel();
         }
 
@@ -202,7 +202,7 @@ namespace GTA.Postpaid.Mobile.Droid
 
         protected void AlertOK(object sender, EventArgs e)
         {
-            if (shouldRevertSwicth)
+            if (shouldRevertSwitch)
             {
                 RevertSwitch();
             }
@@ -214,12 +214,12 @@ namespace GTA.Postpaid.Mobile.Droid
             switchPaperlessBills.Checked = !switchPaperlessBills.Checked;
             switchPaperlessBills.CheckedChange += switchPaperlessBills_CheckedChange;
 
-            shouldRevertSwicth = false;
+            shouldRevertSwitch = false;
             switchPaperlessBills.Clickable = true;
         }
 
         /// <summary>
-        /// Paperless Bill hanged response complete method.
+        /// Paperless Bill changed response complete method.
         /// </summary>
         /// <param name="sender">Sender. </param>
         /// <param name="args">Args.</param>

@@ -16,7 +16,7 @@ namespace GTA.Postpaid.Mobile.Droid
 
         WebView webView;
 
-        int UserID;
+        int AccountID;
 
         string BillId;
         string BillCycle;
@@ -33,21 +33,21 @@ namespace GTA.Postpaid.Mobile.Droid
             base.OnCreate(bundle);
 
             SetContentView(Resource.Layout.activity_billed_invoice_view);
-            UserID = Intent.Extras.GetInt("UserID");
+            AccountID = Intent.Extras.GetInt("AccountID");
             BillId = Intent.Extras.GetString("BillId");
             BillCycle = Intent.Extras.GetString("BillCycle");
             BillDate = Intent.Extras.GetString("BillDate");
 
             webView = FindViewById<WebView>(Resource.Id.webView);
 
-            if (UserID == 56789)
+            if (AccountID == 56789)
             {
                 BillId = "100";
             }
 
             webView.SetWebViewClient(new WebViewClient());
             webView.Settings.JavaScriptEnabled = true;
-            webView.LoadUrl("https://docs.google.com/gview?embedded=true&url=" + GTA.Core.Service.Client.ServiceClient.GobalBaseAddress + "BillPDF.svc/" + UserID.ToString() + "/" + BillDate + "/" + BillCycle + "/" + GTA.Core.Service.Client.ServiceClient.GlobalSecurityToken);
+            webView.LoadUrl("https://docs.google.com/gview?embedded=true&url=" + GTA.Core.Service.Client.ServiceClient.GobalBaseAddress + "BillPDF.svc/" + AccountID.ToString() + "/" + BillDate + "/" + BillCycle + "/" + GTA.Core.Service.Client.ServiceClient.GlobalSecurityToken);
             progress.Cancel();
         }
 

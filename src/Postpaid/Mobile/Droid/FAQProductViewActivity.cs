@@ -14,7 +14,7 @@ using GTA.Core.Mobile.Droid;
 namespace GTA.Postpaid.Mobile.Droid
 {
 	/// <summary>
-	/// The file is named after stores, but this activity shows the top level of the FAQ list.
+	/// Shows the top level of the FAQ list.
 	/// </summary>
 	[Activity(Label = "FAQ")]			
 	public class FAQProductViewActivity : Activity

@@ -36,7 +36,7 @@ namespace GTA.Postpaid.Mobile.Droid
 
         private GetAccountResponse AccResp;
         ProgressDialog progress;
-        int UserID;
+        int AccountID;
 
         Intent serviceIntent;
 
@@ -47,7 +47,7 @@ namespace GTA.Postpaid.Mobile.Droid
             base.OnCreate(bundle);
             SetContentView(Resource.Layout.HomeView);
 
-            UserID = Intent.Extras.GetInt("UserID");
+            AccountID = Intent.Extras.GetInt("AccountID");
 
 
             HomeLinearLayout = FindViewById<LinearLayout>(Resource.Id.HomeMainLinearLayout);
@@ -104,7 +104,7 @@ namespace GTA.Postpaid.Mobile.Droid
                     serviceIntent = new Intent(this, typeof(ContactGTAViewActivity));
                     break;
             }
-            serviceIntent.PutExtra("UserID", UserID);
+            serviceIntent.PutExtra("AccountID", AccountID);
             this.StartActivity(serviceIntent);
         }
 

@@ -111,7 +111,7 @@ namespace GTA.Postpaid.Mobile.Droid
 
                 Intent serviceIntent = new Intent(this, typeof(HomeViewActivity));
 
-                serviceIntent.PutExtra("UserID", sesResp.AccountID);
+                serviceIntent.PutExtra("AccountID", sesResp.AccountID);
                 this.StartActivity(serviceIntent);
                 this.Finish();
             });

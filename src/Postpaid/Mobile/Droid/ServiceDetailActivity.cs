@@ -139,7 +139,7 @@ namespace GTA.Postpaid.Mobile.Droid
 
                         v.FindViewById<TextView>(Resource.Id.ServiceServiceReference).Text = ps.ServiceReference;
                         v.Tag = ps.Id;
-                        v.Click += ChildServiceSelected2;
+                        v.Click += ChildServiceRowSelected;
 
 
 
@@ -154,7 +154,7 @@ namespace GTA.Postpaid.Mobile.Droid
         }
 
 
-        protected void ChildServiceSelected2(object sender, EventArgs args)
+        protected void ChildServiceRowSelected(object sender, EventArgs args)
         {
             if (sender is View)
             {

@@ -132,7 +132,7 @@ namespace GTA.Postpaid.Mobile.Droid
             {
                 Intent serviceIntent = new Intent(this, typeof(BilledInvoiceViewActivity));
 
-                serviceIntent.PutExtra("UserID", PostpaidApp.Account.AccountId);
+                serviceIntent.PutExtra("AccountID", PostpaidApp.Account.AccountId);
                 serviceIntent.PutExtra("BillId", t.TransactionID); 
                 serviceIntent.PutExtra("BillCycle", t.BillCycle.ToString());
                 serviceIntent.PutExtra("BillDate", t.TransactionDate.Year.ToString()+t.TransactionDate.Month.ToString("00") );
