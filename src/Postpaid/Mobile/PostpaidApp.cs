@@ -182,8 +182,7 @@ namespace GTA.Postpaid.Mobile
                 {
                     string encrypted = File.ReadAllText(GetCredentialsFilename());
                     string json = RijndaelEncryption.DecryptString(encrypted);
-                    Credentials credentials = JsonConvert.DeserializeObject<Credentials>(json);
-                    return credentials;
+                    return JsonConvert.DeserializeObject<Credentials>(json);
                 }
                 else
                 {

@@ -20,8 +20,7 @@ namespace GTA.Postpaid.Mobile {
         public static string EncryptString(string message)
         {
             RijndaelEncryption sym = new RijndaelEncryption("REPLACE_WITH_24_CHAR_KEY");
-            string encrypted = sym.Encrypt(message);
-            return encrypted;
+            return sym.Encrypt(message);
         }
 
         public static string DecryptString(string message)
@@ -84,7 +83,7 @@ namespace GTA.Postpaid.Mobile {
             }
 
 
-            return msEncrypt.ToArray() as byte[];
+            return msEncrypt.ToArray();
         }
 
         static string decryptStringFromBytes_AES(byte[] cipherText, byte[] Key, byte[] IV) {

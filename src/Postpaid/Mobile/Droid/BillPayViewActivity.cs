@@ -172,7 +172,7 @@ namespace GTA.Postpaid.Mobile.Droid
 
                 client.Mode = ServiceMode.Async;
                 client.UpdatePaperlessBillSettingsCompleted += UpdatePaperlessBillSettingsResponseCompleted;
-                client.UpdatePaperlessBillSettings((AccountID), true);
+                client.UpdatePaperlessBillSettings(AccountID, true);
                 return;
             }
 
@@ -182,7 +182,7 @@ namespace GTA.Postpaid.Mobile.Droid
 
                 client.Mode = ServiceMode.Async;
                 client.UpdatePaperlessBillSettingsCompleted += UpdatePaperlessBillSettingsResponseCompleted;
-                client.UpdatePaperlessBillSettings((AccountID), false);
+                client.UpdatePaperlessBillSettings(AccountID, false);
                 return;
             }
 

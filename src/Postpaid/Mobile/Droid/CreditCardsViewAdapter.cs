@@ -55,10 +55,9 @@ namespace GTA.Postpaid.Mobile.Droid
 		
 		public override View GetView(int position, View convertView, ViewGroup parent)
 		{
-			var view = convertView;
 			// A new row is inflated every time, so the convertView offered for reuse is never
 			// used.
-			view = context.LayoutInflater.Inflate(Resource.Layout.AccountPayScreenListRow, null);
+			var view = context.LayoutInflater.Inflate(Resource.Layout.AccountPayScreenListRow, null);
 			
 			if (position >= PostpaidApp.CreditCards.Count)
 			{

@@ -59,16 +59,16 @@ namespace GTA.Postpaid.Mobile.Droid
 				FAQQuestionViewActivity.faqCategories = faqProducts [e.Position].SubProducts [0].Categories;
 
 				// Transition to the next activity
-				var Intent = new Intent (this, typeof(FAQQuestionViewActivity));
-				StartActivity (Intent);
+				var intent = new Intent (this, typeof(FAQQuestionViewActivity));
+				StartActivity (intent);
 			} 
 			else { 
 				// Load subproducts into static member of next activity
 				FAQSubProductViewActivity.faqSubProducts = faqProducts [e.Position].SubProducts;
 
 				// Transition to the next activity
-				var Intent = new Intent (this, typeof(FAQSubProductViewActivity));
-				StartActivity (Intent);
+				var intent = new Intent (this, typeof(FAQSubProductViewActivity));
+				StartActivity (intent);
 			}
 
 		}

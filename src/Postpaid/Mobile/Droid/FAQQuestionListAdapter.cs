@@ -42,7 +42,7 @@ namespace GTA.Postpaid.Mobile.Droid
         {
 			// convertView is always replaced. Header rows and question rows use different layouts,
 			// so a recycled view may not match.
-			View view = convertView;
+			View view;
 
             if (items[position] is FAQCategory)
             {

@@ -59,8 +59,7 @@ namespace GTA.Postpaid.Mobile.Droid
 
         public override bool OnCreateOptionsMenu(IMenu menu)
         {
-            MenuInflater inflater = MenuInflater;
-            inflater.Inflate(Resource.Menu.optionsmenu, menu);
+            MenuInflater.Inflate(Resource.Menu.optionsmenu, menu);
 
             return true;
         }
@@ -144,10 +143,9 @@ namespace GTA.Postpaid.Mobile.Droid
                     {
                         if (uri.Query != null)
                         {
-                            string q = uri.Query;
-                            string[] query = q.Split('=');
+                            string[] query = uri.Query.Split('=');
 
-                            string UserID = query[1].ToString();
+                            string UserID = query[1];
 
                             loginHandler(UserID);
                         }

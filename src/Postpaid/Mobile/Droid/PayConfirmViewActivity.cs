@@ -42,7 +42,7 @@ namespace GTA.Postpaid.Mobile.Droid
 			btnPay = FindViewById<Button>(Resource.Id.btnPay);
 
 			textPayAmt.Text = string.Format("{0:C}", paymentAmount);
-			textPayDate.Text = paymentDate.ToString("MM/dd/yyy");
+			textPayDate.Text = paymentDate.ToString("MM/dd/yyyy");
 			// Find returns null when no card has this id, so the id passed in must be in
 			// PostpaidApp.CreditCards.
 			textCreditCard.Text = PostpaidApp.CreditCards.Find(c => c.Id == creditCardId).Caption;

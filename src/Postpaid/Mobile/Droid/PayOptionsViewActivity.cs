@@ -135,8 +135,8 @@ namespace GTA.Postpaid.Mobile.Droid
 			// amount is non-null here, because both null paths above return. A zero amount still
 			// passes.
 			intent.PutExtra("PaymentAmount", (double) amount);
-			intent.PutExtra("PaymentDate", (long) paymentDate.Ticks);
-			intent.PutExtra("CreditCardId", (int) selectedCreditCard.Id); 
+			intent.PutExtra("PaymentDate", paymentDate.Ticks);
+			intent.PutExtra("CreditCardId", selectedCreditCard.Id);
 			this.StartActivity(intent);
 
 			// cleanup the layout that just got created here. kill reference / memory leak elim

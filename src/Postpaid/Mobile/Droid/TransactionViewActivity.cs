@@ -128,7 +128,7 @@ namespace GTA.Postpaid.Mobile.Droid
         {
             Transaction t = transactions[args.Position];
 
-            if (t.TransactionType.ToString() == TransactionType.Bill.ToString())
+            if (t.TransactionType == TransactionType.Bill)
             {
                 Intent serviceIntent = new Intent(this, typeof(BilledInvoiceViewActivity));
 
