@@ -58,15 +58,15 @@ namespace GTA.Postpaid.Mobile.Droid
 
             view.FindViewById<TextView>(Resource.Id.TextView_ListItemTitle).Text = item.Name;
 
-            // Ids 1 to 4 line up with the values of ProductType. Any other id leaves the image
+            // The ids line up with the values of ProductType. Any other id leaves the image
             // that a recycled row already had.
-            if (item.Id == 1)
+            if (item.Id == (int)ProductType.Internet)
                 view.FindViewById<ImageView>(Resource.Id.ImageView_ListItemImage).SetImageResource(Resource.Drawable.internet);
-            else if (item.Id == 2)
+            else if (item.Id == (int)ProductType.LandLine)
                 view.FindViewById<ImageView>(Resource.Id.ImageView_ListItemImage).SetImageResource(Resource.Drawable.landline);
-            else if (item.Id == 3)
+            else if (item.Id == (int)ProductType.Video)
                 view.FindViewById<ImageView>(Resource.Id.ImageView_ListItemImage).SetImageResource(Resource.Drawable.tv);
-            else if (item.Id == 4)
+            else if (item.Id == (int)ProductType.Wireless)
                 view.FindViewById<ImageView>(Resource.Id.ImageView_ListItemImage).SetImageResource(Resource.Drawable.wireless);
 
             return view;
