@@ -100,11 +100,6 @@ namespace DroidExpirationDatePicker
 		public event ExpirationDateSelectedEvent Selected;
 		
 		/// <summary>
-		/// Selected event delegate.
-		/// </summary>
-		public delegate void ExpirationDateSelectedEvent(object sender, ExpirationDateSelectedEventArgs e);
-		
-		/// <summary>
 		/// Occurs when cancelled.
 		/// </summary>
 		public event EventHandler Cancelled;
