@@ -315,13 +315,13 @@ namespace GTA.Postpaid.Mobile.Droid
 
         public static List<int> GetMonthDays()
         {
-            var months = new List<int>();
-            for (int a = 1; a <= 28; a++)
+            var days = new List<int>();
+            for (int day = 1; day <= 28; day++)
             {
-                months.Add(a);
+                days.Add(day);
             }
 
-            return months;
+            return days;
         }
 
         protected void spinnerDayOfMonth_ItemSelected(object sender, AdapterView.ItemSelectedEventArgs args)
